@@ -1,0 +1,54 @@
+using System.Drawing.Imaging;
+using System.IO.Compression;
+using System.Net.Sockets;
+using System.Security.Cryptography.X509Certificates;
+using System.Windows.Forms;
+
+namespace TunaTerm
+{
+	public partial class MainForm : System.Windows.Forms.Form
+	{
+		/// <summary>
+		/// Passes straight through to UpdateClientBar.
+		/// </summary>
+		private void RefreshClientBar() {
+			UpdateClientBar();
+		}
+
+		/// <summary>
+		/// Pairs a profile with an id so both travel as the single state object a thread or
+		/// callback accepts.
+		/// </summary>
+		private class AutoSetupFileTransferArguments
+		{
+			public AutoSetupProfile Profile;
+			public int Id;
+
+			public AutoSetupFileTransferArguments(AutoSetupProfile profile, int id)
+			{
+				Profile = profile;
+				Id = id;
+			}
+		}
+
+		/// <summary>
+		/// Signatures for marshalling calls from network and timer threads onto the UI thread
+		/// through Control.Invoke or BeginInvoke, since Windows Forms controls may only be touched
+		/// by the thread that created them.
+		/// </summary>
+		delegate void AppendTxTimeTagDelegate(object state);
+		delegate void ArrangeWindowDelegate();
+		delegate void ClientDataReceivedDelegateForChildWindow(int index, byte[] data);
+		delegate void ClientDataTransmittedDelegateForChildWindow(int index, byte[] data);
+		delegate void ClientDisconnectedDelegateForm(int index, DisconnectedReason reason);
+		delegate void InputStateChangeDelegate();
+		delegate void LogStateChangeDelegate();
+		delegate void ServerChildWindowAppendDataDelegate(int index, int client, byte[] data);
+		delegate void ServerDataTransmittedDelegateForChildWindow(int index, int client, byte[] data, bool original);
+		delegate void ServerDisconnectedDelegateForm(int index, int client, DisconnectedReason reason);
+		delegate void ShowChildWindowDelegate(int index, int window);
+		delegate void UpdateClientBarDelegate();
+		delegate void UpdateStatusBarDelegate();
+		delegate void WaitingFormClosingDelegate();
+	}
+}

@@ -1,0 +1,225 @@
+namespace TunaTerm
+{
+	using System;
+	using System.IO.Ports;
+	using System.Threading;
+
+	public class SerialConnection : ClientConnection
+	{
+		#region Constants
+		/// <summary>
+		/// Send paces output in blocks of this many bytes.
+		/// </summary>
+		private const	int					ChunkSize	= 64;
+		#endregion
+
+		#region Members
+		//--- Connection instance
+		private			SerialPort			m_SerialHandler;
+		private			SerialParameters	m_SerialParam;
+		private			Thread				m_SendThread;
+		#endregion
+
+		#region Properties
+		public SerialParameters SerialParam
+		{
+			get
+			{
+				if (m_ClientType != ClientConnectionType.Serial)
+				{
+					throw new InvalidOperationException("Type is not Serial.");
+				}
+				else
+				{
+					return m_SerialParam;
+				}
+			}
+		}
+		#endregion
+
+		#region Interchange string functions
+		protected override void GetTitleBarStringInternal()
+		{
+			base.GetTitleBarStringInternal();
+
+			// Reads the open port, so it fails once Close has set m_SerialHandler to null.
+			m_TitleString.Append("Serial " + m_SerialHandler.PortName + " " + m_SerialHandler.BaudRate.ToString() + "bps");
+		}
+
+		public override string GetTitleBarString()
+		{
+			GetTitleBarStringInternal();
+
+			return m_TitleString.ToString();
+		}
+		#endregion
+
+		#region Construction and destruction
+		public SerialConnection(ClientConnectionType type, int identifier) : base(type, identifier)
+		{
+			m_SerialParam = null;
+		}
+		#endregion
+
+		#region Overrided functions
+		public override void SetParameters(object param)
+		{
+			if ((m_Type != ConnectionType.Client) || (m_ClientType != ClientConnectionType.Serial))
+			{
+				throw new InvalidOperationException("Call this function with appropriate parameters.");
+			}
+
+			// The cast throws InvalidCastException for anything but SerialParameters.
+			m_SerialParam = (SerialParameters)param;
+		}
+
+		public override void Connect()
+		{
+			if (m_SerialParam == null)
+			{
+				throw new InvalidOperationException("Parameters are not set.");
+			}
+
+			m_SerialHandler = new SerialPort(m_SerialParam.Port, m_SerialParam.BaudRate, m_SerialParam.Parity, m_SerialParam.DataBits, m_SerialParam.StopBits);
+			m_SerialHandler.Handshake = m_SerialParam.Handshake;
+			m_SerialHandler.ReadBufferSize = BufferLength;
+			m_SerialHandler.WriteBufferSize = BufferLength;
+			// Handler is attached before Open so no early data event is missed.
+			m_SerialHandler.DataReceived += new SerialDataReceivedEventHandler(SerialHandler_DataReceived);
+			m_SerialHandler.Open();
+
+			// Ready is raised before connect handlers run so they see the link as open.
+			m_ConnectionReady = true;
+			if (ConnectedHandlers != null)
+			{
+				ConnectedHandlers(m_ConnectionIdentifier);
+			}
+			m_DataReady = true;
+		}
+
+		private void SerialHandler_DataReceived(object sender, SerialDataReceivedEventArgs e)
+		{
+			// The event can fire with nothing left to read; an empty read is skipped.
+			if (m_SerialHandler.BytesToRead > 0)
+			{
+				// A new array per event, so the array handed to receive handlers is not
+				// overwritten by the next read.
+				m_Buffer = new byte[m_SerialHandler.BytesToRead];
+				m_SerialHandler.Read(m_Buffer, 0, m_Buffer.Length);
+				AddReceivedCount(m_Buffer.Length);
+				if (DataReceivedHandlers != null)
+				{
+					DataReceivedHandlers(m_ConnectionIdentifier, m_Buffer);
+				}
+			}
+		}
+
+		public override void Connect(object param)
+		{
+			SetParameters(param);
+			Connect();
+		}
+
+		private void Close(DisconnectedReason reason)
+		{
+			if (m_SerialHandler != null)
+			{
+				m_SerialHandler.Close();
+				m_SerialHandler = null;
+			}
+
+			m_InternalBuffer = null;
+			m_Buffer = null;
+
+			if (DisconnectedHandlers != null)
+			{
+				// Handlers run before CloseInternal, so they still see the old type and counters.
+				DisconnectedHandlers(m_ConnectionIdentifier, reason);
+			}
+			CloseInternal();
+		}
+
+		public override void Close()
+		{
+			Close(DisconnectedReason.User);
+		}
+
+		public void ClearRxBuffer()
+		{
+			if (m_SerialHandler != null)
+			{
+				m_SerialHandler.DiscardInBuffer();
+			}
+		}
+
+		public void ClearTxBuffer()
+		{
+			if (m_SerialHandler != null)
+			{
+				m_SerialHandler.DiscardOutBuffer();
+			}
+		}
+
+		public override void Send(byte[] data, int offset, int count)
+		{
+			// Copies the range so the caller may reuse its buffer while the thread sends.
+			byte[] da = new byte[count];
+			Array.Copy(data, offset, da, 0, count);
+			// Each call starts its own thread; overlapping calls are not ordered against each
+			// other.
+			m_SendThread = new Thread(new ParameterizedThreadStart(SendThread));
+			m_SendThread.Start(da);
+		}
+
+		private void SendThread(object state)
+		{
+			byte[]		da = (byte[])state;
+			byte[]		pi;
+			int			pl = da.Length;
+			int			loop = pl / ChunkSize;
+			// Pause after each chunk in milliseconds, e.g. 9600 bps gives 512000/9600 + 50 = 53 +
+			// 50 = 103 ms.
+			int			wait = 512000 / m_SerialParam.BaudRate + 50;
+
+			//--- Make loop transmission
+			for (int i= 0; i < loop; i++)
+			{
+				pi = new byte[ChunkSize];
+				Array.Copy(da, ChunkSize * i, pi, 0, ChunkSize);
+				// Waits until the write buffer of 4096 bytes has room for a full chunk.
+				while (m_SerialHandler.BytesToWrite > 4096 - 64)
+				{
+					Thread.Sleep(50);
+				}
+				m_SerialHandler.Write(pi, 0, ChunkSize);
+				AddSentCount(pi.Length);
+				if (DataTransmittedHandlers != null)
+				{
+					DataTransmittedHandlers(m_ConnectionIdentifier, pi);
+				}
+				Thread.Sleep(wait);
+			}
+
+			//--- Remaining bytes
+			if ((pl % ChunkSize) > 0)
+			{
+				// From here pl holds only the tail length, e.g. 150 bytes give two chunks and a
+				// 22-byte tail.
+				pl %= ChunkSize;
+				pi = new byte[pl];
+				Array.Copy(da, ChunkSize * loop, pi, 0, pl);
+				while (m_SerialHandler.BytesToWrite > 4096 - pl)
+				{
+					Thread.Sleep(50);
+				}
+				m_SerialHandler.Write(pi, 0, pl);
+				AddSentCount(pi.Length);
+				if (DataTransmittedHandlers != null)
+				{
+					DataTransmittedHandlers(m_ConnectionIdentifier, pi);
+				}
+			}
+		}
+		#endregion
+	}
+}
