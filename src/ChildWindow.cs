@@ -30,6 +30,12 @@ namespace TunaTerm
 		private const int WM_VSCROLL = 277;
 		private const int SB_BOTTOM = 7;
 
+		// Indices of the three windows of a connection, the same values as WindowKind.
+		public const int TxIndex = (int)WindowKind.Tx;
+		public const int RxAscIndex = (int)WindowKind.RxAscii;
+		public const int RxBinIndex = (int)WindowKind.RxBinary;
+		public const int WindowNum = (int)WindowKind.Void;
+
 		/// <summary>
 		/// Index into Global.Connection, Global.IsWindowShown and Global.ConnectionTerminalProfile;
 		/// every use expects it to be in range.

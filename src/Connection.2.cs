@@ -238,7 +238,11 @@ namespace TunaTerm
 	/// </summary>
 	public enum FileTransferStatus : byte
 	{
-		All, First, Last, Others
+		All, First, Last, Others,
+		/// <summary>
+		/// The transfer was interrupted; it comes with no data.
+		/// </summary>
+		Pause
 	}
 
 	/// <summary>

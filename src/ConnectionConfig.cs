@@ -1283,7 +1283,7 @@ namespace TunaTerm
             System.Collections.Generic.List<string> using_ports = new System.Collections.Generic.List<string>();
             for (int i = 0; i < Global.MaxConnection; i++)
             {
-                if (Global.ClientTypeList[i] == ClientType.cltSerial)
+                if (Global.ClientTypeList[i] == ClientConnectionType.Serial)
                 {
                     using_ports.Add(((SerialConnection)Global.Connection[i]).SerialParam.Port);
                 }
@@ -1451,10 +1451,10 @@ namespace TunaTerm
             Label_AlignDirection.Text = Global.SelectText("ウィンドウの並ぶ方向", "Direction of window alignment");
             RadioButton_DispVertical.Text = Global.SelectText("垂直方向に並べて表示 (&V)", "Tile &vertically");
             RadioButton_DispHorizontal.Text = Global.SelectText("水平方向に並べて表示 (&Z)", "Tile hori&zontally");
-			// LastShowWindow is indexed by WindowType, in the same order as m_DispWindow.
-			CheckBox_DispTx.Checked = Global.LastShowWindow[(int)WindowType.wdtTx];
-			CheckBox_DispRxAsc.Checked = Global.LastShowWindow[(int)WindowType.wdtRxAscii];
-			CheckBox_DispRxBin.Checked = Global.LastShowWindow[(int)WindowType.wdtRxBinary];
+			// LastShowWindow is indexed by WindowKind, in the same order as m_DispWindow.
+			CheckBox_DispTx.Checked = Global.LastShowWindow[(int)WindowKind.Tx];
+			CheckBox_DispRxAsc.Checked = Global.LastShowWindow[(int)WindowKind.RxAscii];
+			CheckBox_DispRxBin.Checked = Global.LastShowWindow[(int)WindowKind.RxBinary];
 
 			if (Global.WindowArrangeMode == WindowArrangeMode.Horizontal)
 			{
@@ -1580,9 +1580,9 @@ namespace TunaTerm
                     NumericUpDown_Udp_LocalPort.Value = m_Profile.UdpParams[m_ProfileIndex].LocalPort;
                 }
 				// ログ設定
-                CheckBox_StartupLogTx.Checked = m_Profile.LogRequired[m_ProfileIndex][(int)LogType.Tx];
-                CheckBox_StartupLogRxAsc.Checked = m_Profile.LogRequired[m_ProfileIndex][(int)LogType.RxAsc];
-                CheckBox_StartupLogRxBin.Checked = m_Profile.LogRequired[m_ProfileIndex][(int)LogType.RxBin];
+                CheckBox_StartupLogTx.Checked = m_Profile.LogRequired[m_ProfileIndex][(int)WindowKind.Tx];
+                CheckBox_StartupLogRxAsc.Checked = m_Profile.LogRequired[m_ProfileIndex][(int)WindowKind.RxAscii];
+                CheckBox_StartupLogRxBin.Checked = m_Profile.LogRequired[m_ProfileIndex][(int)WindowKind.RxBinary];
                 // The master box is derived as true when any window is logged. Its CheckedChanged
                 // handler then enables or disables the log controls to match.
                 CheckBox_StartupLog.Checked = CheckBox_StartupLogTx.Checked || CheckBox_StartupLogRxAsc.Checked || CheckBox_StartupLogRxBin.Checked;
@@ -1614,9 +1614,9 @@ namespace TunaTerm
                 }
 
                 // ウィンドウ表示設定を読み込む
-                CheckBox_DispTx.Checked = m_Profile.DispWindow[m_ProfileIndex][(int)WindowType.wdtTx];
-                CheckBox_DispRxAsc.Checked = m_Profile.DispWindow[m_ProfileIndex][(int)WindowType.wdtRxAscii];
-                CheckBox_DispRxBin.Checked = m_Profile.DispWindow[m_ProfileIndex][(int)WindowType.wdtRxBinary];
+                CheckBox_DispTx.Checked = m_Profile.DispWindow[m_ProfileIndex][(int)WindowKind.Tx];
+                CheckBox_DispRxAsc.Checked = m_Profile.DispWindow[m_ProfileIndex][(int)WindowKind.RxAscii];
+                CheckBox_DispRxBin.Checked = m_Profile.DispWindow[m_ProfileIndex][(int)WindowKind.RxBinary];
 			}
 			else
 			{
@@ -1628,7 +1628,7 @@ namespace TunaTerm
             Button_Cancel.Text = Global.SelectText("キャンセル (&X)", "Cancel (&X)");
 
             // These arrays are created at the end of Load, so Button_Connect_Click relies on Load
-            // having run before it. Each holds three flags indexed by LogType or WindowType.
+            // having run before it. Each holds three flags indexed by WindowKind.
             m_LogRequired = new bool[3];
             m_DispWindow = new bool[3];
 		}
@@ -1713,9 +1713,9 @@ namespace TunaTerm
             // A window is logged only when the master startup-log box and that window's box are
             // both checked. The individual boxes are still saved as they stand, so unchecking the
             // master keeps the user's choices for next time.
-            m_LogRequired[(int)LogType.Tx] = CheckBox_StartupLog.Checked && CheckBox_StartupLogTx.Checked;
-            m_LogRequired[(int)LogType.RxAsc] = CheckBox_StartupLog.Checked && CheckBox_StartupLogRxAsc.Checked;
-            m_LogRequired[(int)LogType.RxBin] = CheckBox_StartupLog.Checked && CheckBox_StartupLogRxBin.Checked;
+            m_LogRequired[(int)WindowKind.Tx] = CheckBox_StartupLog.Checked && CheckBox_StartupLogTx.Checked;
+            m_LogRequired[(int)WindowKind.RxAscii] = CheckBox_StartupLog.Checked && CheckBox_StartupLogRxAsc.Checked;
+            m_LogRequired[(int)WindowKind.RxBinary] = CheckBox_StartupLog.Checked && CheckBox_StartupLogRxBin.Checked;
 			Global.LastLogSettings[0] = CheckBox_StartupLog.Checked;
 			Global.LastLogSettings[1] = CheckBox_StartupLogTx.Checked;
 			Global.LastLogSettings[2] = CheckBox_StartupLogRxAsc.Checked;
@@ -1737,9 +1737,9 @@ namespace TunaTerm
 
 			// ウィンドウ設定を記録する
 			m_WindowMode = RadioButton_DispVertical.Checked ? WindowArrangeMode.Vertical : WindowArrangeMode.Horizontal;
-            m_DispWindow[(int)WindowType.wdtTx] = Global.LastShowWindow[(int)WindowType.wdtTx] = CheckBox_DispTx.Checked;
-            m_DispWindow[(int)WindowType.wdtRxAscii] = Global.LastShowWindow[(int)WindowType.wdtRxAscii] = CheckBox_DispRxAsc.Checked;
-			m_DispWindow[(int)WindowType.wdtRxBinary] = Global.LastShowWindow[(int)WindowType.wdtRxBinary] = CheckBox_DispRxBin.Checked;
+            m_DispWindow[(int)WindowKind.Tx] = Global.LastShowWindow[(int)WindowKind.Tx] = CheckBox_DispTx.Checked;
+            m_DispWindow[(int)WindowKind.RxAscii] = Global.LastShowWindow[(int)WindowKind.RxAscii] = CheckBox_DispRxAsc.Checked;
+			m_DispWindow[(int)WindowKind.RxBinary] = Global.LastShowWindow[(int)WindowKind.RxBinary] = CheckBox_DispRxBin.Checked;
 
             // The dialog closes even when setup failed and the error box was shown. The caller
             // tells success from failure only by Configured, not by DialogResult.

@@ -568,7 +568,7 @@ namespace TunaTerm {
 							m_TargetIndex = i;
 							m_FirstCount = ((MainForm)Owner).GetSentCount( i );
 						}
-						((MainForm)Owner).ExecFileTransfer( i, Path.GetFileName( m_FileToTransfer ), ToSend, FileTransferStatus.AtOnce );
+						((MainForm)Owner).ExecFileTransfer( i, Path.GetFileName( m_FileToTransfer ), ToSend, FileTransferStatus.All );
 					}
 				}
 				// Polls progress every 100 ms after 50 ms, until ShowProgress sees all bytes

@@ -183,16 +183,16 @@ namespace TunaTerm
 		public void ChangeState(LogAction txd, LogAction asc, LogAction bin)
 		{
 			// ログの状態を記録する
-			if (txd == LogAction.Start)
+			if (txd == LogAction.Open)
 			{
-				// LogAction values other than Start and Close leave that log's state unchanged.
+				// LogAction values other than Open and Close leave that log's state unchanged.
 				m_LogEnabled[TXD] = true;
 			}
 			else if (txd == LogAction.Close)
 			{
 				m_LogEnabled[TXD] = false;
             }
-			if (asc == LogAction.Start)
+			if (asc == LogAction.Open)
 			{
 				m_LogEnabled[ASC] = true;
 			}
@@ -200,7 +200,7 @@ namespace TunaTerm
 			{
 				m_LogEnabled[ASC] = false;
             }
-			if (bin == LogAction.Start)
+			if (bin == LogAction.Open)
 			{
 				m_LogEnabled[BIN] = true;
 			}

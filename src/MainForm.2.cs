@@ -314,7 +314,7 @@ namespace TunaTerm
 			if (m_Exiting)
 				return;
 
-			for (int i = 0; i < (int) (WindowType.end); i++) {
+			for (int i = 0; i < ChildWindow.WindowNum; i++) {
 				// Update the child windows
 				if (Global.IsWindowShown[index, i] == WindowStatus.NowDisplayed)
 					m_ChildWindow[index, i].UpdateTitleBar();
@@ -451,7 +451,7 @@ namespace TunaTerm
 				}
 
 				if (foreClose) {
-					for (int i = 0; i < (int) (WindowType.end); i++) {
+					for (int i = 0; i < ChildWindow.WindowNum; i++) {
 						if (Global.IsWindowShown[index, i] == WindowStatus.NowDisplayed)
 							m_ChildWindow[index, i].Close();
 					}
@@ -460,7 +460,7 @@ namespace TunaTerm
 					ArrangeWindow();
 				}
 				else {
-					for (int i = 0; i < (int) (WindowType.end); i++) {
+					for (int i = 0; i < ChildWindow.WindowNum; i++) {
 						if (Global.IsWindowShown[index, i] == WindowStatus.NowDisplayed)
 							m_ChildWindow[index, i].Disconnected();
 					}
@@ -548,7 +548,7 @@ namespace TunaTerm
 			}
 
 			if (foreClose) {
-				for (int i = 0; i < (int) (WindowType.end); i++) {
+				for (int i = 0; i < ChildWindow.WindowNum; i++) {
 					if (Global.IsWindowShown[index, i] == WindowStatus.NowDisplayed)
 						m_ChildWindow[index, i].Close();
 				}
@@ -556,7 +556,7 @@ namespace TunaTerm
 				ArrangeWindow();
 			}
 			else {
-				for (int i = 0; i < (int) (WindowType.end); i++) {
+				for (int i = 0; i < ChildWindow.WindowNum; i++) {
 					if (Global.IsWindowShown[index, i] == WindowStatus.NowDisplayed)
 						m_ChildWindow[index, i].Disconnected();
 				}
@@ -591,9 +591,9 @@ namespace TunaTerm
 				return;
 			// The close check runs only when all three windows of the connection are closed;
 			// closing one of several windows keeps the connection.
-			if (Global.IsWindowShown[index, 0] != WindowStatus.NowClosed
-			    || Global.IsWindowShown[index, 1] != WindowStatus.NowClosed
-			    || Global.IsWindowShown[index, 2] != WindowStatus.NowClosed)
+			if (Global.IsWindowShown[index, 0] != WindowStatus.NotDisplayed
+			    || Global.IsWindowShown[index, 1] != WindowStatus.NotDisplayed
+			    || Global.IsWindowShown[index, 2] != WindowStatus.NotDisplayed)
 				return;
 			
 			if (Global.ConnectionTypeList[index] != ConnectionType.Void) {
@@ -651,7 +651,7 @@ namespace TunaTerm
 			m_ChildWindow[index, 1] = new RxAscChildWindow(index);
 			m_ChildWindow[index, 2] = new RxBinChildWindow(index);
 
-			for (int i = 0; i < (int) (WindowType.end); i++) {
+			for (int i = 0; i < ChildWindow.WindowNum; i++) {
 				if (Global.IsWindowShown[index, i] == WindowStatus.DisplayRequired) {
 					ShowChildWindows(index, i);
 				}

@@ -109,8 +109,8 @@ namespace TunaTerm
 				((TxChildWindow)this.m_ChildWindow[Global.ActiveConnectionIndex, 0]).ClearWindow();
 				break;
 
-			case WindowKind.RxAsc :
-			case WindowKind.RxBin :
+			case WindowKind.RxAscii :
+			case WindowKind.RxBinary :
 				// RxAsc and RxBin share this path because their enum value also serves as the
 				// column index.
 				this.m_ChildWindow[Global.ActiveConnectionIndex, (byte)window_attribute].ClearWindow();

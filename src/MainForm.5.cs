@@ -70,7 +70,7 @@ namespace TunaTerm
                 for ( int i = 0; i < Global.MaxConnection; i++ )
                 {
                     // For safe. This safe fall is needed if InputBarShow/Hide clicked ever.
-                    if ( ( Global.ConnectionTypeList[i] != ConnectionType.Void ) && ( Global.ConnInputSrc[i] == InputSource.NULL ) )
+                    if ( ( Global.ConnectionTypeList[i] != ConnectionType.Void ) && ( Global.ConnInputSrc[i] == InputSource.Keyboard ) )
                     {
                         Global.ConnInputSrc[i] = InputSource.FixedPhrase;
                     }

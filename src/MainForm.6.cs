@@ -36,19 +36,10 @@ namespace TunaTerm
 		/// through Control.Invoke or BeginInvoke, since Windows Forms controls may only be touched
 		/// by the thread that created them.
 		/// </summary>
-		delegate void AppendTxTimeTagDelegate(object state);
 		delegate void ArrangeWindowDelegate();
-		delegate void ClientDataReceivedDelegateForChildWindow(int index, byte[] data);
-		delegate void ClientDataTransmittedDelegateForChildWindow(int index, byte[] data);
 		delegate void ClientDisconnectedDelegateForm(int index, DisconnectedReason reason);
 		delegate void InputStateChangeDelegate();
-		delegate void LogStateChangeDelegate();
-		delegate void ServerChildWindowAppendDataDelegate(int index, int client, byte[] data);
-		delegate void ServerDataTransmittedDelegateForChildWindow(int index, int client, byte[] data, bool original);
 		delegate void ServerDisconnectedDelegateForm(int index, int client, DisconnectedReason reason);
 		delegate void ShowChildWindowDelegate(int index, int window);
-		delegate void UpdateClientBarDelegate();
-		delegate void UpdateStatusBarDelegate();
-		delegate void WaitingFormClosingDelegate();
 	}
 }

@@ -362,7 +362,7 @@ namespace TunaTerm {
             if (Global.Licensed && Global.SelectedAutoSetupProfile != null) {
                 foreach (AutoSetupProfile autoProfile in Global.AutoSetupProfileStore) {
                     if (autoProfile.ProfileName == Global.SelectedAutoSetupProfile) {
-                        if (autoProfile.SetupApply != AutoSetupApply.Never) {
+                        if (autoProfile.SetupApply != AutoSetupApply.Disabled) {
                             AutoSetupReady dlg = new AutoSetupReady();
                             DialogResult ret = dlg.ShowDialog((IWin32Window)this);
                             // Setup continues for every dialog result except Yes.
@@ -488,7 +488,7 @@ namespace TunaTerm {
                 System.Threading.Thread.Sleep(200);
             }
             byte[] tmpBuff = System.IO.File.ReadAllBytes(args.Profile.FileToSend[args.Id]);
-            ExecFileTransfer(args.Id, System.IO.Path.GetFileName(args.Profile.FileToSend[args.Id]), tmpBuff, FileTransferStatus.TxSingleBinary);
+            ExecFileTransfer(args.Id, System.IO.Path.GetFileName(args.Profile.FileToSend[args.Id]), tmpBuff, FileTransferStatus.All);
         }
 
         private void HideWaitingForm() {

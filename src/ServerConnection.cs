@@ -4,12 +4,9 @@ using System.Text;
 namespace TunaTerm
 {
 	public enum ServerReadyType {TCP_RDY, TCP_ERR, UDP_RDY, UDP_ERR, NONE};
+	// Ignore: no sender yet; it differs from -1 (a local send) and from every client index.
+	public enum TransferFrom {Ignore = -2};
 
-	public delegate void ServerReadyDelegate(ServerReadyType type);
-	public delegate void ServerConnectedDelegate(bool established, bool userSet, int clientIndex, string remoteIp, int remotePort);
-	public delegate void ServerDataTransmittedDelegate(int transferFrom, int error);
-	public delegate void ServerDataReceivedDelegate(int transferTo, byte[] data, int offset, int count);
-	public delegate void ServerDisconnectedDelegate(int error, IAsyncResult ia);
 
 	public abstract class ServerConnection : Connection
 	{
@@ -85,9 +82,9 @@ namespace TunaTerm
                         // later rewrites with the client name.
                         m_ClientLogHandlers[i] = new Log(m_LogFolder, m_LogFileBaseName + "_TMPC" + i.ToString());
                         //Sync MainLogHandler Client Log Initial Enabled Status
-                        m_ClientLogHandlers[i].ChangeState(m_MainLogHandler.LogEnabled[(int)LogType.RAW],
-                                                           m_MainLogHandler.LogEnabled[(int)LogType.TIMETAG],
-                                                           m_MainLogHandler.LogEnabled[(int)LogType.SCRIPT]);
+                        m_ClientLogHandlers[i].ChangeState(m_MainLogHandler.LogEnabled[(int)WindowKind.Tx],
+                                                           m_MainLogHandler.LogEnabled[(int)WindowKind.RxAscii],
+                                                           m_MainLogHandler.LogEnabled[(int)WindowKind.RxBinary]);
 
                     }
                 }

@@ -132,7 +132,7 @@ namespace TunaTerm
             if (key == VirtualKey.VK_BACK)
             {
                 // Commitタイプでバックスペースが押されたときは、きちんとトリミングする。
-                if (Global.ConnectionTerminalProfile[this.m_ConnectionIndex].SendTiming == SendTimingType.Commit)
+                if (Global.ConnectionTerminalProfile[this.m_ConnectionIndex].SendTiming == SendTimingType.DetectDelimiter)
                 {
                     return (GetCurrentCaret() > this.m_TransmittedPoint);
                 }
@@ -347,7 +347,7 @@ namespace TunaTerm
             // transmitted. In Commit mode sending waits for Enter, so only the other timings send
             // on each change.
             if ((this.m_WaitTransmit == true) 
-                || (Global.ConnectionTerminalProfile[this.m_ConnectionIndex].SendTiming == SendTimingType.Commit))
+                || (Global.ConnectionTerminalProfile[this.m_ConnectionIndex].SendTiming == SendTimingType.DetectDelimiter))
             {
                 // CommitのときはKeyDownイベントで処理
                 return;
@@ -416,7 +416,7 @@ namespace TunaTerm
 
                     // CommitがTextBox_WrappedTextで行われている場合（すなわち、「入力・編集エリアのデータ」が送信されていない場合）には
                     // TransmitterWindowのデータを送信する
-                    if (Global.ConnectionTerminalProfile[this.m_ConnectionIndex].SendTiming == SendTimingType.Commit)
+                    if (Global.ConnectionTerminalProfile[this.m_ConnectionIndex].SendTiming == SendTimingType.DetectDelimiter)
                     {
                         this.TransmitDataByKeyboardInput();
                     }

@@ -38,16 +38,16 @@ namespace TunaTerm
 					// Back, Menu and Delete are always reported; X and V are reported only while
 					// Ctrl is held, which covers cut and paste.
 					switch( (int)m.WParam ) {
-					case ((int)VirtualKey.Back) :
-					case ((int)VirtualKey.Menu) :
-					case ((int)VirtualKey.Delete) :
+					case ((int)VirtualKey.VK_BACK) :
+					case ((int)VirtualKey.VK_ALT) :
+					case ((int)VirtualKey.VK_DELETE) :
 						vk = (VirtualKey)m.WParam;
 						break;
-					case ((int)VirtualKey.Control) :
+					case ((int)VirtualKey.VK_CONTROL) :
 						this.m_IsCtrlActivated = true;
 						break;
-					case ((int)VirtualKey.X):
-					case ((int)VirtualKey.V):
+					case ((int)VirtualKey.VK_X):
+					case ((int)VirtualKey.VK_V):
 						if( this.m_IsCtrlActivated ) {
 							vk = (VirtualKey)m.WParam;
 						}
@@ -66,7 +66,7 @@ namespace TunaTerm
 				break;
 			case WM_KEYUP:
 				// The Ctrl flag is cleared only by Ctrl's own key-up message.
-				if( (int)m.WParam == (int)VirtualKey.Control ) {
+				if( (int)m.WParam == (int)VirtualKey.VK_CONTROL ) {
 					this.m_IsCtrlActivated = false;
 				}
 				break;

@@ -1,0 +1,60 @@
+using System;
+using System.IO;
+using System.Reflection;
+using Microsoft.Win32;
+
+namespace TunaTerm.Tests
+{
+	/// <summary>
+	/// Starts and ends the program as Program.Main and the close box do.
+	/// </summary>
+	public static class App
+	{
+		public static readonly string SettingsFolder = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "/BRIDEVIA/TunaTerm";
+
+		/// <summary>
+		/// MainForm made, Global initialized and the form shown, as in Program.Main. Unless
+		/// keepSettings, it starts with no saved profiles and no welcome dialog.
+		/// </summary>
+		public static MainForm Start(bool keepSettings = false)
+		{
+			Ui.ClearAnswers();
+			Global.SilentMode = false;
+			Global.TerminalProfileStore.Clear();
+			Global.ConnectionProfileStore.Clear();
+			Global.AutoSetupProfileStore.Clear();
+			Global.FixedPhrasesData = new byte[36][];
+			if (!keepSettings && Directory.Exists(SettingsFolder))
+				Directory.Delete(SettingsFolder, true);
+			return Ui.Run(() =>
+			{
+				MainForm form = new MainForm();
+				Global.Initialize(false);
+				if (!keepSettings)
+				{
+					RegistryKey key = Registry.CurrentUser.OpenSubKey(Global.RegistryLocation, true);
+					key.SetValue("Version", Assembly.GetAssembly(typeof(MainForm)).GetName().Version.ToString());
+					key.Close();
+				}
+				form.Show();
+				return form;
+			});
+		}
+
+		/// <summary>Closes the main window as its close box does, answering Yes to any question.</summary>
+		public static void Stop(MainForm form)
+		{
+			Ui.MessageAnswer = System.Windows.Forms.DialogResult.Yes;
+			Ui.Run(() =>
+			{
+				if (!form.IsDisposed)
+				{
+					form.Close();
+					form.Dispose();
+				}
+			});
+			Global.SilentMode = false;
+			Ui.ClearAnswers();
+		}
+	}
+}

@@ -1,0 +1,52 @@
+using System;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using Xunit;
+
+namespace TunaTerm.Tests
+{
+	public class StartTests
+	{
+		[Fact]
+		public void FirstLaunchShowsWelcomeAndRegistrationThenTheMainWindow()
+		{
+			Ui.RemoveRegistry();
+			bool welcome = false, password = false;
+			Ui.ClearAnswers();
+			Ui.Answer<Welcome>(f => { welcome = true; Ui.Click(f, "Button_Start"); });
+			Ui.Answer<Password>(f => { password = true; Ui.Click(f, "Button_Cancel"); });
+			Global.TerminalProfileStore.Clear();
+			MainForm form = Ui.Run(() =>
+			{
+				MainForm f = new MainForm();
+				Global.Initialize(false);
+				f.Show();
+				return f;
+			});
+			try
+			{
+				Assert.True(welcome);
+				Assert.True(password);
+				Assert.True(Global.FirstLaunch);
+				Assert.False(Global.Licensed);
+				Assert.Equal(1, Global.UserMaxConnection);
+				Assert.Equal("TunaTerm [version 6.0]", Ui.Run(() => form.Text));
+			}
+			finally
+			{
+				App.Stop(form);
+			}
+			// The next start is no first launch, and the version seen is kept: no welcome again.
+			form = App.Start(true);
+			try
+			{
+				Assert.False(Global.FirstLaunch);
+				Assert.Null(Ui.Find<Welcome>());
+			}
+			finally
+			{
+				App.Stop(form);
+			}
+		}
+	}
+}
