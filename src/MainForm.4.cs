@@ -341,7 +341,7 @@ namespace TunaTerm
 			{
 				// The serializer type comes from the current data, so FixedPhrasesData must not be
 				// null here.
-				XmlSerializer s = new XmlSerializer(Global.FixedPhrasesData.GetType(), "http://www.serial-terminal.example/tunaterm");
+				XmlSerializer s = new XmlSerializer(Global.FixedPhrasesData.GetType(), "http://schemas.tunaterm.example/tunaterm");
 				FileStream fs = new FileStream(file, FileMode.Open, FileAccess.Read);
 				Global.FixedPhrasesData = (byte[][])s.Deserialize(fs);
 				fs.Close();
@@ -363,7 +363,7 @@ namespace TunaTerm
 		{
 			try
 			{
-				XmlSerializer s = new XmlSerializer(typeof(AutoSetupProfile), "http://www.serial-terminal.example/tunaterm");
+				XmlSerializer s = new XmlSerializer(typeof(AutoSetupProfile), "http://schemas.tunaterm.example/tunaterm");
 				FileStream fs = new FileStream(file, FileMode.Open, FileAccess.Read);
 				AutoSetupProfile asTemp = (AutoSetupProfile)s.Deserialize(fs);
 				fs.Close();
@@ -443,7 +443,7 @@ namespace TunaTerm
 		{
 			try
 			{
-				XmlSerializer s = new XmlSerializer(typeof(ConnectionProfile), "http://www.serial-terminal.example/tunaterm");
+				XmlSerializer s = new XmlSerializer(typeof(ConnectionProfile), "http://schemas.tunaterm.example/tunaterm");
 				FileStream fs = new FileStream(file, FileMode.Open, FileAccess.Read);
 				ConnectionProfile cpTemp = (ConnectionProfile)s.Deserialize(fs);
 				fs.Close();
@@ -516,7 +516,7 @@ namespace TunaTerm
 		{
 			try
 			{
-				XmlSerializer s = new XmlSerializer(typeof(TerminalProfile), "http://www.serial-terminal.example/tunaterm");
+				XmlSerializer s = new XmlSerializer(typeof(TerminalProfile), "http://schemas.tunaterm.example/tunaterm");
 				FileStream fs = new FileStream(file, FileMode.Open, FileAccess.Read);
 				TerminalProfile tpTemp = (TerminalProfile)s.Deserialize(fs);
 				fs.Close();

@@ -167,7 +167,7 @@ namespace TunaTerm {
 
             // Profiles load only if this folder exists. Without it, the app starts with nothing
             // loaded from disk.
-            string settingsPath = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\ISSL\TunaTerm";
+            string settingsPath = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\BRIDEVIA\TunaTerm";
             if (System.IO.Directory.Exists(settingsPath) == true) {
                 List<TerminalProfile> TerminalProfileList = new List<TerminalProfile>();
                 // Import order is terminal (.tnt), then connection (.tnc), then auto-setup (.tns).

@@ -26,6 +26,9 @@ namespace TunaTerm.Tests
 			Global.FixedPhrasesData = new byte[36][];
 			if (!keepSettings && Directory.Exists(SettingsFolder))
 				Directory.Delete(SettingsFolder, true);
+			// A run's first start makes the registry key, so that no registration prompt opens.
+			if (Registry.CurrentUser.OpenSubKey(Global.RegistryLocation) == null)
+				Global.Initialize(false);
 			return Ui.Run(() =>
 			{
 				MainForm form = new MainForm();

@@ -15,7 +15,7 @@ namespace TunaTerm.Tests
 	public static class Ui
 	{
 		static Control s_Marshal;
-		static readonly List<KeyValuePair<Type, Action<Form>>> s_Answers = new List<KeyValuePair<Type, Action<Form>>>();
+		static readonly List<KeyValuePair<Func<Form, bool>, Action<Form>>> s_Answers = new List<KeyValuePair<Func<Form, bool>, Action<Form>>>();
 		/// <summary>Texts of the message boxes shown, in order.</summary>
 		public static readonly List<string> Messages = new List<string>();
 		/// <summary>The button a message box is closed with.</summary>
@@ -81,7 +81,27 @@ namespace TunaTerm.Tests
 		public static void Answer<T>(Action<T> action) where T : Form
 		{
 			lock (s_Answers)
-				s_Answers.Add(new KeyValuePair<Type, Action<Form>>(typeof(T), f => action((T)f)));
+				s_Answers.Add(new KeyValuePair<Func<Form, bool>, Action<Form>>(f => f is T, f => action((T)f)));
+		}
+
+		/// <summary>
+		/// The next time this folder dialog opens, the folder is chosen and OK pressed; a file
+		/// dialog gets the names typed in its name box ("a" "b" for several) and Open pressed.
+		/// </summary>
+		public static void Answer(CommonDialog dialog, params string[] choice)
+		{
+			lock (s_Answers)
+				s_Answers.Add(new KeyValuePair<Func<Form, bool>, Action<Form>>(f => f == Get(dialog, "form"), f =>
+				{
+					if (dialog is FolderBrowserDialog)
+					{
+						((FolderBrowserDialog)dialog).SelectedPath = choice[0];
+						f.DialogResult = DialogResult.OK;
+						return;
+					}
+					Get<ComboBox>(dialog, "fileNameComboBox").Text = choice.Length == 1 ? choice[0] : "\"" + string.Join("\" \"", choice) + "\"";
+					Get<Button>(dialog, "openSaveButton").PerformClick();
+				}));
 		}
 
 		public static void ClearAnswers()
@@ -92,15 +112,19 @@ namespace TunaTerm.Tests
 			MessageAnswer = DialogResult.OK;
 		}
 
+		// Forms answered while they stay open; a dialog shown again is answered again.
+		static readonly List<Form> s_Answered = new List<Form>();
+
 		static void AnswerDialogs()
 		{
+			s_Answered.RemoveAll(f => !f.Visible);
 			foreach (Form form in new List<Form>(OpenForms()))
 			{
-				if (!form.Visible || form.Tag as string == "answered")
+				if (!form.Visible || s_Answered.Contains(form))
 					continue;
 				if (form.GetType().Name == "MessageBoxForm")
 				{
-					form.Tag = "answered";
+					s_Answered.Add(form);
 					Messages.Add((string)Get(form, "msgbox_text"));
 					form.DialogResult = MessageAnswer;
 					continue;
@@ -108,7 +132,7 @@ namespace TunaTerm.Tests
 				Action<Form> action = null;
 				lock (s_Answers)
 				{
-					int i = s_Answers.FindIndex(a => a.Key == form.GetType());
+					int i = s_Answers.FindIndex(a => a.Key(form));
 					if (i >= 0)
 					{
 						action = s_Answers[i].Value;
@@ -117,7 +141,7 @@ namespace TunaTerm.Tests
 				}
 				if (action != null)
 				{
-					form.Tag = "answered";
+					s_Answered.Add(form);
 					form.BeginInvoke(action, form);
 				}
 			}
