@@ -165,6 +165,10 @@ namespace TunaTerm
 					Refresh();
 					ShowMessageBox(Global.SelectText("次のエラーにより接続できません。", "Cannot setup the connection due to the following error.") + "\n\n" + e.Message,
 					               "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+					// The slot is free again.
+					Global.ConnectionTypeList[index] = ConnectionType.Void;
+					Global.ServerTypeList[index] = ServerConnectionType.Void;
+					return;
 				}
 			}
 			else {
@@ -220,6 +224,9 @@ namespace TunaTerm
 					HideWaitingForm();
 					Refresh();
 					ShowMessageBox(errmessage, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+					Global.ConnectionTypeList[index] = ConnectionType.Void;
+					Global.ClientTypeList[index] = ClientConnectionType.Void;
+					return;
 				}
 			}
 			
@@ -634,6 +641,12 @@ namespace TunaTerm
 		// Callback: Connection with the client established
 		private void ClientConnected(int index)
 		{
+			// A TCP client connects on its socket's thread; the windows and the status bar timer
+			// belong to the UI thread.
+			if (this.InvokeRequired) {
+				this.Invoke(new ClientConnectedDelegate(ClientConnected), new object[] {index});
+				return;
+			}
 			++Global.ConnectionCount;
 			
 			// Status bar updates run while at least one connection is alive; the timer is stopped
