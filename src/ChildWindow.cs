@@ -265,6 +265,8 @@ namespace TunaTerm
 		/// </summary>
 		protected void InternalAppendString(string data, Color textColor)
 		{
+			// A closed window is no longer written to.
+			if (Global.IsWindowShown[m_ConnectionIndex, (byte)m_Window] != WindowStatus.NowDisplayed) return;
 			if (RichTextBox_DataField.InvokeRequired)
 			{
 				var op = this.Invoke((AppendTextDelegate)
@@ -436,6 +438,8 @@ namespace TunaTerm
 
 		public void AppendRxTimeTag()
 		{
+			// A closed window is no longer written to.
+			if (Global.IsWindowShown[m_ConnectionIndex, (byte)m_Window] != WindowStatus.NowDisplayed) return;
 			if (RichTextBox_DataField.InvokeRequired)
 			{
 				var op = this.Invoke((AppendRxTimeTagDelegate)
@@ -470,6 +474,8 @@ namespace TunaTerm
 
 		public void AppendChatTag(Color textColor, string name)
 		{
+			// A closed window is no longer written to.
+			if (Global.IsWindowShown[m_ConnectionIndex, (byte)m_Window] != WindowStatus.NowDisplayed) return;
 			if (RichTextBox_DataField.InvokeRequired)
 			{
 				var op = this.Invoke((AppendChatTagDelegate)

@@ -149,6 +149,9 @@ namespace TunaTerm
 				return;
 			}
 
+			// A Tx window closed since the timer started gets no tag.
+			if (Global.IsWindowShown[(int)state, ChildWindow.TxIndex] != WindowStatus.NowDisplayed)
+				return;
 			// Appending to the Tx window can change which MDI child is active. The active child is
 			// restored afterwards. This assumes an active child exists when the timer fires.
 			Form active = ActiveMdiChild;

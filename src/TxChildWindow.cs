@@ -265,6 +265,8 @@ namespace TunaTerm
 
         public void AppendTxTimeTag(TimeSpan minus)
         {
+            // A closed window is no longer written to.
+            if (Global.IsWindowShown[m_ConnectionIndex, (byte)m_Window] != WindowStatus.NowDisplayed) return;
             // Checked before marshalling, so a tag requested during a file transfer is dropped on
             // whatever thread asked.
             if (this.m_UnderFileTransfer)
@@ -316,6 +318,8 @@ namespace TunaTerm
 
         public void AppendLineBreak()
         {
+            // A closed window is no longer written to.
+            if (Global.IsWindowShown[m_ConnectionIndex, (byte)m_Window] != WindowStatus.NowDisplayed) return;
 
             // Checked before marshalling, so the request is dropped on the calling thread when a
             // file or system source is active.
