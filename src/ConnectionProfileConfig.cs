@@ -83,7 +83,7 @@ namespace TunaTerm
 			{
 				ListBox_Profiles.Items.Add(profile.ProfileName);
 			}
-			ListBox_Profiles.SelectedIndex = ListBox_Profiles.Items.IndexOf(name);
+			ListBox_Profiles.SelectedIndex = (name == null) ? -1 : ListBox_Profiles.Items.IndexOf(name);
 			UpdateConnectionList();
 		}
 
