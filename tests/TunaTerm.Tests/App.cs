@@ -26,19 +26,23 @@ namespace TunaTerm.Tests
 			Global.FixedPhrasesData = new byte[36][];
 			if (!keepSettings && Directory.Exists(SettingsFolder))
 				Directory.Delete(SettingsFolder, true);
-			// A run's first start makes the registry key, so that no registration prompt opens.
+			// A run's first start makes the registry key, so that no registration prompt opens;
+			// unless keepSettings, the version is the one seen last (no welcome), the language
+			// English and the encoding UTF-8.
 			if (Registry.CurrentUser.OpenSubKey(Global.RegistryLocation) == null)
 				Global.Initialize(false);
+			if (!keepSettings)
+			{
+				RegistryKey key = Registry.CurrentUser.OpenSubKey(Global.RegistryLocation, true);
+				key.SetValue("Version", Assembly.GetAssembly(typeof(MainForm)).GetName().Version.ToString());
+				key.SetValue("Language", 0, RegistryValueKind.DWord);
+				key.SetValue("Encoding", 65001, RegistryValueKind.DWord);
+				key.Close();
+			}
 			return Ui.Run(() =>
 			{
 				MainForm form = new MainForm();
 				Global.Initialize(false);
-				if (!keepSettings)
-				{
-					RegistryKey key = Registry.CurrentUser.OpenSubKey(Global.RegistryLocation, true);
-					key.SetValue("Version", Assembly.GetAssembly(typeof(MainForm)).GetName().Version.ToString());
-					key.Close();
-				}
 				form.Show();
 				return form;
 			});
@@ -47,6 +51,8 @@ namespace TunaTerm.Tests
 		/// <summary>Closes the main window as its close box does, answering Yes to any question.</summary>
 		public static void Stop(MainForm form)
 		{
+			// Callbacks of links that just ended settle first.
+			Ui.Pause(200);
 			Ui.MessageAnswer = System.Windows.Forms.DialogResult.Yes;
 			Ui.Run(() =>
 			{

@@ -53,6 +53,12 @@ namespace TunaTerm.Tests
 			s_Marshal.Invoke(action);
 		}
 
+		/// <summary>Starts the action on the UI thread and returns at once, e.g. to open a modeless wait.</summary>
+		public static void Post(Action action)
+		{
+			s_Marshal.BeginInvoke(action);
+		}
+
 		public static T Run<T>(Func<T> func)
 		{
 			return (T)s_Marshal.Invoke(func);

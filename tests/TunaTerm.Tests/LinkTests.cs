@@ -1,0 +1,242 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using Xunit;
+
+namespace TunaTerm.Tests
+{
+	public class LinkTests
+	{
+		[Fact]
+		public void TcpClientSendsOnTheDelimiterShowsWhatComesInAndReportsEachDisconnect()
+		{
+			MainForm form = App.Start();
+			try
+			{
+				using (TcpPeer peer = TcpPeer.Listen())
+				{
+					Net.ConnectTcpClient(form, peer.Port);
+					peer.Accept();
+					Ui.WaitFor(() => Net.Shown(0, ChildWindow.TxIndex), "the Tx window");
+					// The default profile sends a line when Enter is typed, with CR as delimiter.
+					Net.Type(form, 0, "ab");
+					Ui.Pause(300);
+					Assert.Equal(0UL, Global.Connection[0].SentCount);
+					Net.Type(form, 0, "\r");
+					Assert.Equal("ab\r", peer.Read(3));
+					peer.Send("OK\r\n");
+					Ui.WaitFor(() => Net.Text(form, 0, ChildWindow.RxAscIndex).StartsWith("OK"), "Rx ASCII");
+					Ui.Run(() => Ui.Click(form, "ToolStripMenuItem_RxBinWindow"));
+					peer.Send("Z");
+					Ui.WaitFor(() => Net.Text(form, 0, ChildWindow.RxBinIndex) == "5A ", "Rx binary");
+
+					// The peer hangs up: the user is asked, and No keeps the windows.
+					Ui.MessageAnswer = DialogResult.No;
+					peer.Dispose();
+					Ui.WaitFor(() => Ui.Messages.Count == 1, "the remote disconnect");
+					Assert.Equal(ConnectionType.Void, Global.ConnectionTypeList[0]);
+					Assert.Contains("Disconnected from the server", Ui.Messages[0]);
+					Assert.EndsWith("Disconnected", Ui.Run(() => Net.Window(form, 0, ChildWindow.TxIndex).Text));
+					Ui.Run(() => { for (int w = 0; w < 3; w++) Net.Window(form, 0, w).Close(); });
+				}
+
+				// Nothing listens on the port: refused.
+				Ui.Messages.Clear();
+				Net.ConnectTcpClient(form, Net.FreePort());
+				Ui.WaitFor(() => Ui.Messages.Count == 1, "the refusal");
+				Assert.Contains("refused", Ui.Messages[0]);
+				Assert.Equal(ConnectionType.Void, Global.ConnectionTypeList[0]);
+
+				// The user disconnects and closes the windows.
+				using (TcpPeer peer = TcpPeer.Listen())
+				{
+					Net.ConnectTcpClient(form, peer.Port);
+					peer.Accept();
+					Ui.WaitFor(() => Net.Shown(0, ChildWindow.TxIndex), "the Tx window");
+					Ui.MessageAnswer = DialogResult.Yes;
+					Ui.Run(() => Ui.Click(form, "ToolStripButton_Disconnect"));
+					Ui.WaitFor(() => !Net.Shown(0, ChildWindow.TxIndex), "the windows to close");
+					Assert.Equal(ConnectionType.Void, Global.ConnectionTypeList[0]);
+				}
+			}
+			finally
+			{
+				App.Stop(form);
+			}
+		}
+
+		static ToolStrip ClientBar(MainForm form)
+		{
+			return Ui.Get<ToolStrip>(form, "ToolStrip_Server");
+		}
+
+		[Fact]
+		public void TcpServerTakesClientsUpToItsMaximumAndSendsToThoseSwitchedOn()
+		{
+			MainForm form = App.Start();
+			int port = Net.FreePort();
+			try
+			{
+				Net.StartTcpServer(form, port, 2);
+				Ui.WaitFor(() => Net.Shown(0, ChildWindow.TxIndex), "the server");
+				using (TcpPeer one = TcpPeer.Connect(port))
+				using (TcpPeer two = TcpPeer.Connect(port))
+				{
+					Ui.WaitFor(() => ((ServerConnection)Global.Connection[0]).ClientConnectedNum == 2, "two clients");
+					using (TcpPeer three = TcpPeer.Connect(port))
+						Assert.StartsWith("This is a TunaTerm TCP server on port " + port, three.Read(40 + port.ToString().Length - 2));
+					Assert.Equal(2, ((ServerConnection)Global.Connection[0]).ClientConnectedNum);
+
+					// The client bar: chat button, a fixed item, then a button a client.
+					Ui.Run(() => Net.Window(form, 0, ChildWindow.TxIndex).Activate());
+					Ui.WaitFor(() => ClientBar(form).Items.Count > 3 && ClientBar(form).Items[2].Text == "Client1" && ClientBar(form).Items[3].Text == "Client2", "the client bar");
+
+					// Client2 switched off: typed text reaches Client1 alone.
+					Ui.Run(() => ((ToolStripButton)ClientBar(form).Items[3]).PerformClick());
+					Net.Type(form, 0, "hi\r");
+					Assert.Equal("hi\r", one.Read(3));
+					Ui.Run(() => ((ToolStripButton)ClientBar(form).Items[3]).PerformClick());
+
+					// Client1 renamed through Change Client Name.
+					Ui.Answer<ChangeClientName>(d =>
+					{
+						Ui.Get<TextBox>(d, "TextBox_Name").Text = "alice";
+						Ui.Click(d, "Button_OK");
+					});
+					Ui.Run(() => ((ToolStripButton)ClientBar(form).Items[5]).PerformClick());
+					Assert.Equal("alice", ((ServerConnection)Global.Connection[0]).Client[0].ClientName);
+					Assert.Equal("alice", Ui.Run(() => ClientBar(form).Items[2].Text));
+
+					// Chat mode relays what one client says to the other, named.
+					Ui.Run(() => ((ToolStripButton)ClientBar(form).Items[0]).PerformClick());
+					one.Send("yo");
+					byte[] frame = two.ReadBytes(7 + 5 + 2);
+					Assert.Equal(new byte[] { 0xFD, (byte)'C', (byte)')' }, new[] { frame[0], frame[1], frame[2] });
+					Assert.Equal("aliceyo", Encoding.ASCII.GetString(frame, 7, 7));
+					Ui.WaitFor(() => Net.Text(form, 0, ChildWindow.RxAscIndex).Contains("alice"), "the name in Rx");
+				}
+				Ui.MessageAnswer = DialogResult.Yes;
+				Ui.WaitFor(() => Global.ConnectionTypeList[0] == ConnectionType.Void, "the server to stop once all have gone");
+			}
+			finally
+			{
+				App.Stop(form);
+			}
+		}
+
+		[Fact]
+		public void UdpSendsToThePeerAndShowsWhatItSends()
+		{
+			using (UdpClient peer = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+			{
+				peer.Client.ReceiveTimeout = 5000;
+				int peerPort = ((IPEndPoint)peer.Client.LocalEndPoint).Port;
+				int localPort = Net.FreePort();
+				MainForm form = App.Start();
+				try
+				{
+					Net.Connect(form, 3, f =>
+					{
+						Ui.Get<ComboBox>(f, "ComboBox_Udp_Address").Text = "127.0.0.1";
+						Ui.Get<NumericUpDown>(f, "NumericUpDown_Udp_RemotePort").Value = peerPort;
+						Ui.Get<NumericUpDown>(f, "NumericUpDown_Udp_LocalPort").Value = localPort;
+					});
+					Ui.WaitFor(() => Net.Shown(0, ChildWindow.TxIndex), "the Tx window");
+					Net.Type(form, 0, "u1\r");
+					IPEndPoint from = null;
+					Assert.Equal("u1", Encoding.ASCII.GetString(peer.Receive(ref from)));
+					peer.Send(Encoding.ASCII.GetBytes("u2"), 2, new IPEndPoint(IPAddress.Loopback, localPort));
+					Ui.WaitFor(() => Net.Text(form, 0, ChildWindow.RxAscIndex).Contains("u2"), "Rx ASCII");
+				}
+				finally
+				{
+					App.Stop(form);
+				}
+			}
+		}
+
+		[Fact]
+		public void LogFilesHoldWhatWasSentAndReceivedPerClientToo()
+		{
+			string folder = Path.Combine(Path.GetTempPath(), "tunaterm-logs");
+			if (Directory.Exists(folder)) Directory.Delete(folder, true);
+			Directory.CreateDirectory(folder);
+			MainForm form = App.Start();
+			int port = Net.FreePort();
+			try
+			{
+				Net.StartTcpServer(form, port);
+				Ui.WaitFor(() => Net.Shown(0, ChildWindow.TxIndex), "the server");
+				using (TcpPeer one = TcpPeer.Connect(port))
+				{
+					Ui.WaitFor(() => ((ServerConnection)Global.Connection[0]).ClientConnectedNum == 1, "the client");
+					Ui.Run(() => Net.Window(form, 0, ChildWindow.TxIndex).Activate());
+					Ui.Answer<LogConfig>(d =>
+					{
+						Ui.Get<Label>(d, "Label_CurrentLogFolder").Text = folder;
+						Ui.Get<TextBox>(d, "TextBox_LogFileName").Text = "run_%TIME%";
+						Ui.Get<CheckBox>(d, "CheckBox_StartupLogRxBin").Checked = true;
+						Ui.Click(d, "Button_OK");
+					});
+					Ui.Run(() => Ui.Click(form, "ToolStripMenuItem_OpenLog"));
+					Assert.True(Global.Connection[0].LogStarted);
+					Net.Type(form, 0, "out\r");
+					Assert.Equal("out\r", one.Read(4));
+					one.Send("in");
+					Ui.WaitFor(() => Net.Text(form, 0, ChildWindow.RxAscIndex).Contains("in"), "Rx ASCII");
+					Ui.Run(() => Ui.Click(form, "ToolStripMenuItem_CloseLog"));
+				}
+				string stamp = DateTime.Now.ToString("yyMMdd_");
+				string[] tx = Directory.GetFiles(folder, "run_" + stamp + "*.txd");
+				string[] asc = Directory.GetFiles(folder, "run_" + stamp + "*.asc");
+				Assert.Contains(tx, f => File.ReadAllText(f).Contains("out"));
+				Assert.Contains(asc, f => File.ReadAllText(f).Contains("in") && Path.GetFileName(f).Contains("Client1"));
+				Assert.Contains(asc, f => File.ReadAllText(f).Contains("in") && !Path.GetFileName(f).Contains("Client1"));
+				Assert.NotEmpty(Directory.GetFiles(folder, "*.bin"));
+			}
+			finally
+			{
+				App.Stop(form);
+			}
+		}
+
+		[Fact]
+		public void FileTransferSendsASmallFileWholeAndOnlyTheFirstKilobyteUnregistered()
+		{
+			string file = Path.Combine(Path.GetTempPath(), "tunaterm-send.dat");
+			File.WriteAllText(file, new string('x', 1500));
+			using (TcpPeer peer = TcpPeer.Listen())
+			{
+				MainForm form = App.Start();
+				try
+				{
+					Net.ConnectTcpClient(form, peer.Port);
+					peer.Accept();
+					Ui.WaitFor(() => Net.Shown(0, ChildWindow.TxIndex), "the Tx window");
+					Ui.Post(() => Ui.Click(form, "ToolStripMenuItem_InputMode_File"));
+					Ui.WaitFor(() => Ui.Find<FileTransfer>() != null && Ui.Find<FileTransfer>().Visible, "the file transfer dialog");
+					FileTransfer dialog = Ui.Run(() => Ui.Find<FileTransfer>());
+					Assert.False(Ui.Run(() => Ui.Get<RadioButton>(dialog, "RadioButton_SendDivided").Enabled));
+					Ui.Answer((OpenFileDialog)typeof(FileTransfer).GetField("OpenFileDialog_FileTransfer", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null), file);
+					Ui.Run(() => Ui.Click(dialog, "Button_SelectFile"));
+					Ui.Run(() => { Ui.Click(dialog, "Button_Next"); Ui.Click(dialog, "Button_Next"); });
+					Ui.WaitFor(() => Ui.Get<Button>(dialog, "Button_Transmit").Enabled, "the analysis");
+					Ui.Run(() => Ui.Click(dialog, "Button_Transmit"));
+					Assert.Equal(new string('x', 1024), peer.Read(1024));
+					Ui.WaitFor(() => Ui.Get<Button>(dialog, "Button_Exit").Enabled, "the end of the transfer");
+					Ui.Run(() => Ui.Click(dialog, "Button_Exit"));
+					Ui.WaitFor(() => Global.ConnInputSrc[0] == InputSource.Keyboard, "keyboard input again");
+					Assert.Contains("[[ File \"tunaterm-send.dat\" Transfer ]]", Net.Text(form, 0, ChildWindow.TxIndex));
+				}
+				finally
+				{
+					App.Stop(form);
+				}
+			}
+		}
+	}
+}
