@@ -179,7 +179,8 @@ namespace TunaTerm.Tests
 					{
 						Ui.Get<Label>(d, "Label_CurrentLogFolder").Text = folder;
 						Ui.Get<TextBox>(d, "TextBox_LogFileName").Text = "run_%TIME%";
-						Ui.Get<CheckBox>(d, "CheckBox_StartupLogRxBin").Checked = true;
+						foreach (string box in new[] { "CheckBox_StartupLogTx", "CheckBox_StartupLogRxAsc", "CheckBox_StartupLogRxBin" })
+							Ui.Get<CheckBox>(d, box).Checked = true;
 						Ui.Click(d, "Button_OK");
 					});
 					Ui.Run(() => Ui.Click(form, "ToolStripMenuItem_OpenLog"));
@@ -192,6 +193,7 @@ namespace TunaTerm.Tests
 				}
 				string stamp = DateTime.Now.ToString("yyMMdd_");
 				string[] tx = Directory.GetFiles(folder, "run_" + stamp + "*.txd");
+				Assert.True(tx.Length > 0, string.Join(", ", Directory.GetFiles(folder)));
 				string[] asc = Directory.GetFiles(folder, "run_" + stamp + "*.asc");
 				Assert.Contains(tx, f => File.ReadAllText(f).Contains("out"));
 				Assert.Contains(asc, f => File.ReadAllText(f).Contains("in") && Path.GetFileName(f).Contains("Client1"));

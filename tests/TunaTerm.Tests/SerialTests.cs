@@ -21,6 +21,9 @@ namespace TunaTerm.Tests
 		[Fact]
 		public void TypedTextGoesOutOfTheSerialPortByteForByteUntilDisconnect()
 		{
+			// Links a killed run left behind would stop socat making its own.
+			File.Delete(Port);
+			File.Delete(PeerEnd);
 			Process socat = Process.Start("socat", "pty,raw,echo=0,link=" + Port + " pty,raw,echo=0,link=" + PeerEnd);
 			MainForm form = null;
 			try
@@ -51,7 +54,8 @@ namespace TunaTerm.Tests
 			finally
 			{
 				if (form != null) App.Stop(form);
-				socat.Kill();
+				// SIGTERM, so that socat removes its links.
+				Process.Start("kill", socat.Id.ToString()).WaitForExit();
 			}
 		}
 	}
