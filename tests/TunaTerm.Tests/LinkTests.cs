@@ -129,8 +129,11 @@ namespace TunaTerm.Tests
 		}
 
 		[Fact]
-		public void UdpSendsToThePeerAndShowsWhatItSends()
+		public void UdpSendsToThePeerAndShowsWhatItReceivesWithAStartUpLog()
 		{
+			string folder = Path.Combine(Path.GetTempPath(), "tunaterm-startup-log");
+			if (Directory.Exists(folder)) Directory.Delete(folder, true);
+			Directory.CreateDirectory(folder);
 			using (UdpClient peer = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
 			{
 				peer.Client.ReceiveTimeout = 5000;
@@ -144,6 +147,9 @@ namespace TunaTerm.Tests
 						Ui.Get<ComboBox>(f, "ComboBox_Udp_Address").Text = "127.0.0.1";
 						Ui.Get<NumericUpDown>(f, "NumericUpDown_Udp_RemotePort").Value = peerPort;
 						Ui.Get<NumericUpDown>(f, "NumericUpDown_Udp_LocalPort").Value = localPort;
+						Ui.Get<CheckBox>(f, "CheckBox_StartupLog").Checked = Ui.Get<CheckBox>(f, "CheckBox_StartupLogTx").Checked = true;
+						Ui.Get<Label>(f, "Label_CurrentLogFolder").Text = folder;
+						Ui.Get<TextBox>(f, "TextBox_LogFileName").Text = "udp";
 					});
 					Ui.WaitFor(() => Net.Shown(0, ChildWindow.TxIndex), "the Tx window");
 					Net.Type(form, 0, "u1\r");
@@ -151,6 +157,9 @@ namespace TunaTerm.Tests
 					Assert.Equal("u1", Encoding.ASCII.GetString(peer.Receive(ref from)));
 					peer.Send(Encoding.ASCII.GetBytes("u2"), 2, new IPEndPoint(IPAddress.Loopback, localPort));
 					Ui.WaitFor(() => Net.Text(form, 0, ChildWindow.RxAscIndex).Contains("u2"), "Rx ASCII");
+					Assert.True(Global.Connection[0].LogStarted);
+					Ui.Run(() => Ui.Click(form, "ToolStripMenuItem_CloseLog"));
+					Assert.Contains("u1", File.ReadAllText(Path.Combine(folder, "udp.txd")));
 				}
 				finally
 				{

@@ -1,4 +1,6 @@
 using System;
+using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using Xunit;
@@ -46,6 +48,27 @@ namespace TunaTerm.Tests
 			finally
 			{
 				App.Stop(form);
+			}
+		}
+	
+		[Fact]
+		public void ASecondCopyIsRefusedAndSlashSStartsWithoutMessages()
+		{
+			MethodInfo main = typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
+			// The running copy holds the mutex that Program.Main names after the product, TunaTerm.
+			string product = typeof(Program).Assembly.GetCustomAttribute<AssemblyProductAttribute>().Product;
+			using (Mutex running = new Mutex(true, product))
+			{
+				Ui.ClearAnswers();
+				Ui.Run(() => main.Invoke(null, new object[] { new string[0] }));
+				Assert.Equal(new[] { "You cannot start more than 1 TunaTerms!" }, Ui.Messages);
+				Assert.False(Global.SilentMode);
+
+				Ui.Messages.Clear();
+				Ui.Run(() => main.Invoke(null, new object[] { new[] { "/S" } }));
+				Assert.Empty(Ui.Messages);
+				Assert.True(Global.SilentMode);
+				Global.SilentMode = false;
 			}
 		}
 	}
