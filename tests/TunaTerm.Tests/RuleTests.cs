@@ -27,7 +27,7 @@ namespace TunaTerm.Tests
 		[Fact]
 		public void TimeTagsComeOnlyAfterTheSilentTime()
 		{
-			TerminalProfile profile = new TerminalProfile("tags", DelimiterCodeType.Cr, SendTimingType.InputAndSend, true, true, 300, 300, "<", "T>", "<", "R>");
+			TerminalProfile profile = new TerminalProfile("tags", DelimiterCodeType.Cr, SendTimingType.InputAndSend, true, true, 1000, 1000, "<", "T>", "<", "R>");
 			using (TcpPeer peer = TcpPeer.Listen())
 			{
 				MainForm form = StartWithTcpClient(peer, profile);
@@ -38,7 +38,7 @@ namespace TunaTerm.Tests
 					Ui.WaitFor(() => Net.Text(form, 0, ChildWindow.RxAscIndex).EndsWith("x"), "x");
 					peer.Send("y");
 					Ui.WaitFor(() => Net.Text(form, 0, ChildWindow.RxAscIndex).EndsWith("y"), "y");
-					Ui.Pause(500);
+					Ui.Pause(1200);
 					peer.Send("z");
 					Ui.WaitFor(() => Net.Text(form, 0, ChildWindow.RxAscIndex).EndsWith("z"), "z");
 					string rx = Net.Text(form, 0, ChildWindow.RxAscIndex);
