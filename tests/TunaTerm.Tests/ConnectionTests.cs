@@ -13,12 +13,9 @@ namespace TunaTerm.Tests
 		{
 			using (TcpPeer peer = TcpPeer.Listen())
 			{
-				MainForm form = App.Start();
+				MainForm form = Net.StartWithTcpClient(peer);
 				try
 				{
-					Net.ConnectTcpClient(form, peer.Port);
-					peer.Accept();
-					Ui.WaitFor(() => Net.Shown(0, ChildWindow.TxIndex), "the Tx window");
 					Net.Type(form, 0, "ping\r");
 					Assert.Equal("ping\r", peer.Read(5));
 					peer.Send("pong!!");

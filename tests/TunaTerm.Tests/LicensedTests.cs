@@ -13,22 +13,13 @@ namespace TunaTerm.Tests
 	{
 		const string Refusal = "This function is for registered users only.";
 
-		static MainForm StartWithTcpClient(TcpPeer peer)
-		{
-			MainForm form = App.Start();
-			Net.ConnectTcpClient(form, peer.Port);
-			peer.Accept();
-			Ui.WaitFor(() => Net.Shown(0, ChildWindow.TxIndex), "the Tx window");
-			return form;
-		}
-
 		[Fact]
 		public void CascadeRelaysWhatOneLinkReceivesThroughTheOther()
 		{
 			using (TcpPeer a = TcpPeer.Listen())
 			using (TcpPeer b = TcpPeer.Listen())
 			{
-				MainForm form = StartWithTcpClient(a);
+				MainForm form = Net.StartWithTcpClient(a);
 				try
 				{
 					Ui.Run(() => Ui.Click(form, "ToolStripMenuItem_InputMode_Cascade"));
@@ -68,7 +59,7 @@ namespace TunaTerm.Tests
 		{
 			using (TcpPeer peer = TcpPeer.Listen())
 			{
-				MainForm form = StartWithTcpClient(peer);
+				MainForm form = Net.StartWithTcpClient(peer);
 				try
 				{
 					Ui.Run(() => Ui.Click(form, "ToolStripMenuItem_InputMode_FixedPhrases"));

@@ -222,12 +222,9 @@ namespace TunaTerm.Tests
 			File.WriteAllText(file, new string('x', 1500));
 			using (TcpPeer peer = TcpPeer.Listen())
 			{
-				MainForm form = App.Start();
+				MainForm form = Net.StartWithTcpClient(peer);
 				try
 				{
-					Net.ConnectTcpClient(form, peer.Port);
-					peer.Accept();
-					Ui.WaitFor(() => Net.Shown(0, ChildWindow.TxIndex), "the Tx window");
 					Ui.Post(() => Ui.Click(form, "ToolStripMenuItem_InputMode_File"));
 					Ui.WaitFor(() => Ui.Find<FileTransfer>() != null && Ui.Find<FileTransfer>().Visible, "the file transfer dialog");
 					FileTransfer dialog = Ui.Run(() => Ui.Find<FileTransfer>());

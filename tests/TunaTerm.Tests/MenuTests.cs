@@ -86,12 +86,9 @@ namespace TunaTerm.Tests
 		{
 			using (TcpPeer peer = TcpPeer.Listen())
 			{
-				MainForm form = App.Start();
+				MainForm form = Net.StartWithTcpClient(peer);
 				try
 				{
-					Net.ConnectTcpClient(form, peer.Port);
-					peer.Accept();
-					Ui.WaitFor(() => Net.Shown(0, ChildWindow.TxIndex), "the Tx window");
 					Ui.Answer<AddProfile>(a =>
 					{
 						Ui.Get<TextBox>(a, "TextBox_ProfileName").Text = "crlf";

@@ -95,6 +95,16 @@ namespace TunaTerm.Tests
 			});
 		}
 
+		/// <summary>The program started and linked as a TCP client to the peer, its windows shown.</summary>
+		public static MainForm StartWithTcpClient(TcpPeer peer)
+		{
+			MainForm form = App.Start();
+			ConnectTcpClient(form, peer.Port);
+			peer.Accept();
+			Ui.WaitFor(() => Shown(0, ChildWindow.TxIndex), "the Tx window");
+			return form;
+		}
+
 		public static void StartTcpServer(MainForm form, int port, int maxClients = 10)
 		{
 			Connect(form, 2, f =>

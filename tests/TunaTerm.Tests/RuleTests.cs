@@ -9,16 +9,6 @@ namespace TunaTerm.Tests
 	/// <summary>The rules the link jobs rest on: time tags, delimiters and send timing, chat frames, the licence.</summary>
 	public class RuleTests
 	{
-		static MainForm StartWithTcpClient(TcpPeer peer, TerminalProfile profile)
-		{
-			MainForm form = App.Start();
-			Net.ConnectTcpClient(form, peer.Port);
-			peer.Accept();
-			Ui.WaitFor(() => Net.Shown(0, ChildWindow.TxIndex), "the Tx window");
-			Global.ConnectionTerminalProfile[0] = profile;
-			return form;
-		}
-
 		static int Count(string text, string what)
 		{
 			return Regex.Matches(text, Regex.Escape(what)).Count;
@@ -30,7 +20,8 @@ namespace TunaTerm.Tests
 			TerminalProfile profile = new TerminalProfile("tags", DelimiterCodeType.Cr, SendTimingType.InputAndSend, true, true, 1000, 1000, "<", "T>", "<", "R>");
 			using (TcpPeer peer = TcpPeer.Listen())
 			{
-				MainForm form = StartWithTcpClient(peer, profile);
+				MainForm form = Net.StartWithTcpClient(peer);
+				Global.ConnectionTerminalProfile[0] = profile;
 				try
 				{
 					// Rx: a tag for the first data, none for data within the silent time, one after it.
@@ -65,7 +56,8 @@ namespace TunaTerm.Tests
 			profile.DelimiterCode = DelimiterCodeType.Lf;
 			using (TcpPeer peer = TcpPeer.Listen())
 			{
-				MainForm form = StartWithTcpClient(peer, profile);
+				MainForm form = Net.StartWithTcpClient(peer);
+				Global.ConnectionTerminalProfile[0] = profile;
 				try
 				{
 					// Send on the delimiter: the line and then LF, nothing before Enter.
@@ -106,7 +98,8 @@ namespace TunaTerm.Tests
 		{
 			using (TcpPeer peer = TcpPeer.Listen())
 			{
-				MainForm form = StartWithTcpClient(peer, TerminalProfile.GetDefaultProfile());
+				MainForm form = Net.StartWithTcpClient(peer);
+				Global.ConnectionTerminalProfile[0] = TerminalProfile.GetDefaultProfile();
 				try
 				{
 					Ui.Run(() =>
