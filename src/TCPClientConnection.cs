@@ -120,22 +120,26 @@ namespace TunaTerm
         /// </summary>
         void DisposeSocket()
         {
-            if (m_TcpClient != null)
+            // Both fields are cleared before the socket closes, so the pending read that the close
+            // completes on another thread sees null and stops, instead of closing a second time.
+            TcpClient tcpClient = m_TcpClient;
+            NetworkStream netStream = m_NetStream;
+            m_TcpClient = null; // for dispose
+            m_NetStream = null;
+            if (tcpClient != null)
             {
                 // socket.Shutdown() does not close the socket, but prevents transmitting and receiving data.
                 // So it cannot be called just after socket.Connected becomes false.
-                if (m_TcpClient.Connected)
+                if (tcpClient.Connected)
                 {
-                    m_TcpClient.Client.Shutdown(SocketShutdown.Both);
+                    tcpClient.Client.Shutdown(SocketShutdown.Both);
                 }
-                m_TcpClient.Close();
+                tcpClient.Close();
             }
-            m_TcpClient = null; // for dispose
-            if (m_NetStream != null)
+            if (netStream != null)
             {
-                m_NetStream.Close();
+                netStream.Close();
             }
-            m_NetStream = null;
         }
 
         void TcpClientConnectCallback(IAsyncResult ar)

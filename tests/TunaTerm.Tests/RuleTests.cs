@@ -63,6 +63,7 @@ namespace TunaTerm.Tests
 					// Send on the delimiter: the line and then LF, nothing before Enter.
 					Net.Type(form, 0, "ab\r");
 					Assert.Equal("ab\n", peer.Read(3));
+					Ui.WaitFor(() => Net.Text(form, 0, ChildWindow.TxIndex).EndsWith("\n"), "the echoed line break");
 
 					// Send as typed: each character at once; Backspace goes out as 0x08 and shows as [08].
 					profile.SendTiming = SendTimingType.InputAndSend;
