@@ -55,6 +55,8 @@ namespace TunaTerm.Tests
 		public void ASecondCopyIsRefusedAndSlashSStartsWithoutMessages()
 		{
 			MethodInfo main = typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
+			if (System.IO.Directory.Exists(App.SettingsFolder))
+				System.IO.Directory.Delete(App.SettingsFolder, true);
 			// The running copy holds the mutex that Program.Main names after the product, TunaTerm.
 			string product = typeof(Program).Assembly.GetCustomAttribute<AssemblyProductAttribute>().Product;
 			using (Mutex running = new Mutex(true, product))
