@@ -165,9 +165,14 @@ namespace TunaTerm
 			// Copies the range so the caller may reuse its buffer while the thread sends.
 			byte[] da = new byte[count];
 			Array.Copy(data, offset, da, 0, count);
-			// Each call starts its own thread; overlapping calls are not ordered against each
-			// other.
-			m_SendThread = new Thread(new ParameterizedThreadStart(SendThread));
+			// Each call starts its own thread, which first waits for the thread of the call before
+			// it, so a typed line and its delimiter go out in the order they were sent.
+			Thread previous = m_SendThread;
+			m_SendThread = new Thread(delegate (object state)
+			{
+				if (previous != null) previous.Join();
+				SendThread(state);
+			});
 			m_SendThread.Start(da);
 		}
 
