@@ -40,7 +40,7 @@ namespace TunaTerm.Tests
 					Ui.WaitFor(() => Ui.Messages.Count == 1, "the remote disconnect");
 					Assert.Equal(ConnectionType.Void, Global.ConnectionTypeList[0]);
 					Assert.Contains("Disconnected from the server", Ui.Messages[0]);
-					Assert.EndsWith("Disconnected", Ui.Run(() => Net.Window(form, 0, ChildWindow.TxIndex).Text));
+					Ui.WaitFor(() => Net.Window(form, 0, ChildWindow.TxIndex).Text.EndsWith("Disconnected"), "the windows kept, marked disconnected");
 					Ui.Run(() => { for (int w = 0; w < 3; w++) Net.Window(form, 0, w).Close(); });
 				}
 
