@@ -80,16 +80,21 @@ namespace TunaTerm {
 		public void CloseClients(int index, DisconnectedReason reason) {
 			if (index < 0) {
 				for (int i = 0; i < ServerConnection.MaxClientNum; i++) {
-					if (m_TcpClients[i] != null) {
-						if (m_TcpClients[i].Connected) {
-							m_TcpClients[i].Client.Shutdown(SocketShutdown.Both);
+					// The slot is cleared before its socket closes, so the pending read that the
+					// close completes on another thread sees null and stops, instead of reporting
+					// an unknown error for that client.
+					TcpClient tcpClient = m_TcpClients[i];
+					NetworkStream netStream = m_NetStreams[i];
+					m_TcpClients[i] = null;
+					m_NetStreams[i] = null;
+					if (tcpClient != null) {
+						if (tcpClient.Connected) {
+							tcpClient.Client.Shutdown(SocketShutdown.Both);
 						}
-						m_TcpClients[i].Close();
-						m_TcpClients[i] = null;
+						tcpClient.Close();
 					}
-					if (m_NetStreams[i] != null) {
-						m_NetStreams[i].Close();
-						m_NetStreams[i] = null;
+					if (netStream != null) {
+						netStream.Close();
 					}
 					m_Client[i].ClientSendEnabled = false;
 					m_Client[i].ClientIndex        = -1;

@@ -129,6 +129,53 @@ namespace TunaTerm.Tests
 		}
 
 		[Fact]
+		public void TcpServerDisconnectAsksOnceClosesTheWindowsAndEndsEveryClient()
+		{
+			MainForm form = App.Start();
+			int port = Net.FreePort();
+			try
+			{
+				Net.StartTcpServer(form, port);
+				Ui.WaitFor(() => Net.Shown(0, ChildWindow.TxIndex), "the server");
+				using (TcpPeer one = TcpPeer.Connect(port))
+				using (TcpPeer two = TcpPeer.Connect(port))
+				{
+					Ui.WaitFor(() => ((ServerConnection)Global.Connection[0]).ClientConnectedNum == 2, "two clients");
+					// Client1's socket closes as on a busy machine: the read that the close ends
+					// runs before the closing thread goes on.
+					TcpClient[] slots = Ui.Get<TcpClient[]>(Global.Connection[0], "m_TcpClients");
+					slots[0] = new SlowClosingClient(slots[0].Client);
+					Ui.Run(() => Net.Window(form, 0, ChildWindow.TxIndex).Activate());
+					Ui.MessageAnswer = DialogResult.Yes;
+					Ui.Run(() => Ui.Click(form, "ToolStripMenuItem_Disconnect"));
+					Ui.WaitFor(() => !Net.Shown(0, ChildWindow.TxIndex), "the windows to close");
+					Assert.Equal("closed after 0 bytes", Assert.Throws<InvalidOperationException>(() => one.Read(1)).Message);
+					Assert.Equal("closed after 0 bytes", Assert.Throws<InvalidOperationException>(() => two.Read(1)).Message);
+					// The reads that the close ended settle: no question follows the first.
+					Ui.Pause(500);
+					Assert.Single(Ui.Messages);
+					Assert.Contains("All connections will be shut down", Ui.Messages[0]);
+					Assert.Equal(ConnectionType.Void, Global.ConnectionTypeList[0]);
+				}
+			}
+			finally
+			{
+				App.Stop(form);
+			}
+		}
+
+		class SlowClosingClient : TcpClient
+		{
+			public SlowClosingClient(Socket socket) { Client = socket; GetStream(); }
+
+			protected override void Dispose(bool disposing)
+			{
+				base.Dispose(disposing);
+				if (disposing) System.Threading.Thread.Sleep(300);
+			}
+		}
+
+		[Fact]
 		public void UdpSendsToThePeerAndShowsWhatItReceivesWithAStartUpLog()
 		{
 			string folder = Path.Combine(Path.GetTempPath(), "tunaterm-startup-log");
