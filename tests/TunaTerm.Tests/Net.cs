@@ -95,13 +95,14 @@ namespace TunaTerm.Tests
 			});
 		}
 
-		/// <summary>The program started and linked as a TCP client to the peer, its windows shown.</summary>
+		/// <summary>The program started and linked as a TCP client to the peer, its windows shown and the link ready.</summary>
 		public static MainForm StartWithTcpClient(TcpPeer peer)
 		{
 			MainForm form = App.Start();
 			ConnectTcpClient(form, peer.Port);
 			peer.Accept();
-			Ui.WaitFor(() => Shown(0, ChildWindow.TxIndex), "the Tx window");
+			// The windows open before the link can send (TcpClientConnection drops data until then).
+			Ui.WaitFor(() => Shown(0, ChildWindow.TxIndex) && Global.Connection[0].DataReady, "the Tx window and the link");
 			return form;
 		}
 
