@@ -57,9 +57,14 @@ namespace TunaTerm
 					}
 				}
 			}
-			// Lock throws if no handler was ever added, since the delegate is null then.
+			// Removing when no handler is attached does nothing, since a null delegate cannot be
+			// locked.
 			remove
 			{
+				if (ConnectedHandlers == null)
+				{
+					return;
+				}
 				lock (ConnectedHandlers)
 				{
 					ConnectedHandlers -= value;
@@ -85,6 +90,10 @@ namespace TunaTerm
 			}
 			remove
 			{
+				if (DataReceivedHandlers == null)
+				{
+					return;
+				}
 				lock (DataReceivedHandlers)
 				{
 					DataReceivedHandlers -= value;
@@ -110,6 +119,10 @@ namespace TunaTerm
 			}
 			remove
 			{
+				if (DataTransmittedHandlers == null)
+				{
+					return;
+				}
 				lock (DataTransmittedHandlers)
 				{
 					DataTransmittedHandlers -= value;
@@ -135,6 +148,10 @@ namespace TunaTerm
 			}
 			remove
 			{
+				if (DisconnectedHandlers == null)
+				{
+					return;
+				}
 				lock (DisconnectedHandlers)
 				{
 					DisconnectedHandlers -= value;

@@ -99,18 +99,27 @@ namespace TunaTerm
 
 		private void SerialHandler_DataReceived(object sender, SerialDataReceivedEventArgs e)
 		{
-			// The event can fire with nothing left to read; an empty read is skipped.
-			if (m_SerialHandler.BytesToRead > 0)
+			// Close sets the fields to null on another thread, so the port is the sender and the
+			// block a local; a port closed meanwhile throws InvalidOperationException.
+			SerialPort port = (SerialPort)sender;
+			try
 			{
-				// A new array per event, so the array handed to receive handlers is not
-				// overwritten by the next read.
-				m_Buffer = new byte[m_SerialHandler.BytesToRead];
-				m_SerialHandler.Read(m_Buffer, 0, m_Buffer.Length);
-				AddReceivedCount(m_Buffer.Length);
-				if (DataReceivedHandlers != null)
+				// The event can fire with nothing left to read; an empty read is skipped.
+				if (port.BytesToRead > 0)
 				{
-					DataReceivedHandlers(m_ConnectionIdentifier, m_Buffer);
+					// A new array per event, so the array handed to receive handlers is not
+					// overwritten by the next read.
+					byte[] buffer = m_Buffer = new byte[port.BytesToRead];
+					port.Read(buffer, 0, buffer.Length);
+					AddReceivedCount(buffer.Length);
+					if (DataReceivedHandlers != null)
+					{
+						DataReceivedHandlers(m_ConnectionIdentifier, buffer);
+					}
 				}
+			}
+			catch (InvalidOperationException)
+			{
 			}
 		}
 
@@ -171,7 +180,9 @@ namespace TunaTerm
 			m_SendThread = new Thread(delegate (object state)
 			{
 				if (previous != null) previous.Join();
-				SendThread(state);
+				try { SendThread(state); }
+				// Close ended the port while chunks were still going out: the rest is dropped.
+				catch (InvalidOperationException) { }
 			});
 			m_SendThread.Start(da);
 		}
@@ -185,6 +196,13 @@ namespace TunaTerm
 			// Pause after each chunk in milliseconds, e.g. 9600 bps gives 512000/9600 + 50 = 53 +
 			// 50 = 103 ms.
 			int			wait = 512000 / m_SerialParam.BaudRate + 50;
+			// The port is read once, since Close sets the field to null while this thread may
+			// still be sending; a port closed meanwhile throws InvalidOperationException.
+			SerialPort	port = m_SerialHandler;
+			if (port == null)
+			{
+				return;
+			}
 
 			//--- Make loop transmission
 			for (int i= 0; i < loop; i++)
@@ -192,11 +210,11 @@ namespace TunaTerm
 				pi = new byte[ChunkSize];
 				Array.Copy(da, ChunkSize * i, pi, 0, ChunkSize);
 				// Waits until the write buffer of 4096 bytes has room for a full chunk.
-				while (m_SerialHandler.BytesToWrite > 4096 - 64)
+				while (port.BytesToWrite > 4096 - 64)
 				{
 					Thread.Sleep(50);
 				}
-				m_SerialHandler.Write(pi, 0, ChunkSize);
+				port.Write(pi, 0, ChunkSize);
 				AddSentCount(pi.Length);
 				if (DataTransmittedHandlers != null)
 				{
@@ -213,11 +231,11 @@ namespace TunaTerm
 				pl %= ChunkSize;
 				pi = new byte[pl];
 				Array.Copy(da, ChunkSize * loop, pi, 0, pl);
-				while (m_SerialHandler.BytesToWrite > 4096 - pl)
+				while (port.BytesToWrite > 4096 - pl)
 				{
 					Thread.Sleep(50);
 				}
-				m_SerialHandler.Write(pi, 0, pl);
+				port.Write(pi, 0, pl);
 				AddSentCount(pi.Length);
 				if (DataTransmittedHandlers != null)
 				{

@@ -254,8 +254,9 @@ namespace TunaTerm
 
 			remove 
 			{
-				// Removing before any handler was added passes null to lock, which throws
-				// ArgumentNullException.
+				// Removing before any handler was added does nothing, since lock needs a non-null
+				// object.
+				if (ReadyHandlers != null)
 				lock (ReadyHandlers)
 					ReadyHandlers -= value;
 			}
@@ -274,6 +275,7 @@ namespace TunaTerm
 
 			remove 
 			{
+				if (ConnectedHandlers != null)
 				lock (ConnectedHandlers)
 					ConnectedHandlers -= value;
 			}
@@ -293,6 +295,7 @@ namespace TunaTerm
 
 			remove 
 			{
+				if (DataTransmittedHandlers != null)
 				lock (DataTransmittedHandlers)
 					DataTransmittedHandlers -= value;
 			}
@@ -311,6 +314,7 @@ namespace TunaTerm
 
 			remove 
 			{
+				if (DataReceivedHandlers != null)
 				lock (DataReceivedHandlers)
 					DataReceivedHandlers -= value;
 			}
@@ -329,6 +333,7 @@ namespace TunaTerm
 
 			remove 
 			{
+				if (DisconnectedHandlers != null)
 				lock (DisconnectedHandlers)
 					DisconnectedHandlers -= value;
 			}

@@ -74,13 +74,26 @@ namespace TunaTerm
 
         void ConnectThread()
         {
-            // This runs on its own thread, so any exception from the bind or the DNS lookup below
-            // ends this thread and is not caught or reported through the disconnected handlers.
-            IPEndPoint localEp = new IPEndPoint(m_TcpClientParam.UseIPv6 ? IPAddress.IPv6Any : IPAddress.Any, m_TcpClientParam.LocalPort);
-            m_TcpClient = new TcpClient(localEp);
-            if (m_TcpClientParam.RemoteEndPoint == null)
+            // This runs on its own thread, so a failed bind (the local port in use) or DNS lookup
+            // below is caught here and reported through the disconnected handlers.
+            try
             {
-                m_TcpClientParam.SetRemoteEndPoint();
+                IPEndPoint localEp = new IPEndPoint(m_TcpClientParam.UseIPv6 ? IPAddress.IPv6Any : IPAddress.Any, m_TcpClientParam.LocalPort);
+                m_TcpClient = new TcpClient(localEp);
+                if (m_TcpClientParam.RemoteEndPoint == null)
+                {
+                    m_TcpClientParam.SetRemoteEndPoint();
+                }
+            }
+            catch (SocketException)
+            {
+                Close(DisconnectedReason.SocketError);
+                return;
+            }
+            catch
+            {
+                Close(DisconnectedReason.Unreachable);
+                return;
             }
             m_ConnectCancelled = false;
 
@@ -156,10 +169,11 @@ namespace TunaTerm
             try
             {
                 m_TcpClient.EndConnect(ar);
-                ClientConnectedDelegate ccd = ConnectedHandlers;
-                if (ccd != null) ccd(m_ConnectionIdentifier);
+                // The stream is set before the connected handlers run, so what they send goes out.
                 m_InternalBuffer = new byte[BufferLength];
                 m_NetStream = m_TcpClient.GetStream();
+                ClientConnectedDelegate ccd = ConnectedHandlers;
+                if (ccd != null) ccd(m_ConnectionIdentifier);
                 m_NetStream.BeginRead(m_InternalBuffer, 0, BufferLength, TcpClientReceiveCallback, null);
             }
             catch (Exception ex)
@@ -235,14 +249,15 @@ namespace TunaTerm
                 // A read of zero bytes means the remote side closed the stream.
                 if (bytes > 0)
                 {
-                    m_Buffer = new byte[bytes];
-                    Array.Copy(m_InternalBuffer, m_Buffer, bytes);
-                    // The copy into m_Buffer must happen before the next BeginRead, because that
-                    // read refills m_InternalBuffer.
+                    byte[] buffer = m_Buffer = new byte[bytes];
+                    Array.Copy(m_InternalBuffer, buffer, bytes);
+                    // The copy must happen before the next BeginRead, because that read refills
+                    // m_InternalBuffer; it is kept in a local, since that read may complete and
+                    // replace m_Buffer before the handlers below run.
                     m_NetStream.BeginRead(m_InternalBuffer, 0, BufferLength, TcpClientReceiveCallback, null);
                     AddReceivedCount(bytes);
                     ClientDataReceivedDelegate cdrd = DataReceivedHandlers;
-                    if (cdrd != null) cdrd(m_ConnectionIdentifier, m_Buffer);
+                    if (cdrd != null) cdrd(m_ConnectionIdentifier, buffer);
                 }
                 else
                 {
@@ -266,7 +281,15 @@ namespace TunaTerm
         void TcpClientSendCallback(IAsyncResult ar)
         {
             byte[] data = (byte[])ar.AsyncState;
-            m_NetStream.EndWrite(ar);
+            // A write that Close or a reset link ended is dropped; the read reports the link's end.
+            try
+            {
+                m_NetStream.EndWrite(ar);
+            }
+            catch
+            {
+                return;
+            }
             // The sent count is the length of the copied buffer, which is the count requested in
             // Send.
             AddSentCount(data.Length);

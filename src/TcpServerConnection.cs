@@ -218,23 +218,38 @@ namespace TunaTerm {
 				}
 				// When every slot is full, the client gets an ASCII notice naming the port and is
 				// then closed, without taking a slot.
+				// A client that drops at once fails the notice or its first read: its socket is
+				// closed and its slot freed, and the next accept below is armed all the same.
 				if(i == m_UserMaxClientNum) {
-					string sendStr1 = String.Format("This is a TunaTerm TCP server on port {0}.\r\nSorry, we cannot accept your request because the number of clients is reached the allowed maximum value.\r\n", (m_TcpServerParam.LocalEndPoint as IPEndPoint).Port) ;
-					NetworkStream netStream = tcpClient.GetStream() ;
-					byte[] sendBuf1 = ASCIIEncoding.ASCII.GetBytes(sendStr1);
-					netStream.Write(sendBuf1, 0, sendBuf1.Length);
-					tcpClient.Client.Shutdown(SocketShutdown.Both);
-					tcpClient.Close() ;
-					netStream.Close() ;
+					try {
+						string sendStr1 = String.Format("This is a TunaTerm TCP server on port {0}.\r\nSorry, we cannot accept your request because the number of clients is reached the allowed maximum value.\r\n", (m_TcpServerParam.LocalEndPoint as IPEndPoint).Port) ;
+						NetworkStream netStream = tcpClient.GetStream() ;
+						byte[] sendBuf1 = ASCIIEncoding.ASCII.GetBytes(sendStr1);
+						netStream.Write(sendBuf1, 0, sendBuf1.Length);
+						tcpClient.Client.Shutdown(SocketShutdown.Both);
+						tcpClient.Close() ;
+						netStream.Close() ;
+					} catch {
+						tcpClient.Close() ;
+					}
 				} else {
 					m_TcpClients[i] = tcpClient;
 					m_Client[i].ClientSendEnabled  = true ;
 					m_Client[i].ClientIndex        = i ;
 					m_Client[i].InternalBuffer     = new byte[BufferLength] ;
-					m_NetStreams[i] = m_TcpClients[i].GetStream();
-					m_NetStreams[i].BeginRead(m_Client[i].InternalBuffer, 0, BufferLength, ReceiveCallback, i)  ;
-					m_ClientConnectedNum++ ;
-					if (ConnectedHandlers != null) {ConnectedHandlers(m_ConnectionIdentifier, i); }
+					try {
+						m_NetStreams[i] = m_TcpClients[i].GetStream();
+						m_NetStreams[i].BeginRead(m_Client[i].InternalBuffer, 0, BufferLength, ReceiveCallback, i)  ;
+						m_ClientConnectedNum++ ;
+					} catch {
+						m_TcpClients[i] = null;
+						m_NetStreams[i] = null;
+						m_Client[i].ClientSendEnabled = false;
+						m_Client[i].ClientIndex        = -1;
+						m_Client[i].InternalBuffer     = null;
+						tcpClient.Close() ;
+					}
+					if (m_TcpClients[i] != null && ConnectedHandlers != null) {ConnectedHandlers(m_ConnectionIdentifier, i); }
 				}
 				// The next accept is armed after every accepted client. Once the listener is
 				// stopped, EndAcceptTcpClient throws, the empty catch swallows it and the accept
@@ -245,7 +260,13 @@ namespace TunaTerm {
 		}
 		private void SendCallback(IAsyncResult ar) {
 			TransmitState state = (TransmitState)ar.AsyncState ;
-			this.m_NetStreams[state.ClientIndex].EndWrite(ar) ;
+			// A write to a client that has gone or been closed meanwhile is dropped; its read
+			// reports the loss.
+			try {
+				this.m_NetStreams[state.ClientIndex].EndWrite(ar) ;
+			} catch {
+				return ;
+			}
 			// Only the Original write adds the full buffer length, chat header included, to the
 			// sent count.
 			if(state.Original) { this.AddSentCount(state.TransmitData.Length) ; }

@@ -58,18 +58,19 @@ namespace TunaTerm
                 throw new InvalidOperationException("Parameters are not set.");
             }
 
+            // Parameters made with the default constructor have no endpoint yet, so the host is
+            // resolved here, at connect time, before the socket is bound: a host that cannot be
+            // resolved leaves no socket holding the local port.
+            if (m_UdpParam.RemoteEndPoint == null)
+            {
+                m_UdpParam.SetRemoteEndPoint();
+            }
             // LocalPort 0 lets the OS pick the local port. The wildcard address must match the
             // family of the remote endpoint.
             var localEp = new IPEndPoint(m_UdpParam.UseIPv6 ? IPAddress.IPv6Any : IPAddress.Any, m_UdpParam.LocalPort);
             m_UdpClient = new UdpClient(localEp);
             m_UdpClient.EnableBroadcast = m_UdpParam.AllowBroadcast;
             m_UdpClient.MulticastLoopback = true;
-            // Parameters made with the default constructor have no endpoint yet, so the host is
-            // resolved here, at connect time.
-            if (m_UdpParam.RemoteEndPoint == null)
-            {
-                m_UdpParam.SetRemoteEndPoint();
-            }
             // Receiving starts before the handlers run and before the ready flags are set, so a
             // datagram can arrive while those are still false.
             m_UdpClient.BeginReceive(UdpReceiveCallback, null);
@@ -108,14 +109,14 @@ namespace TunaTerm
                 // connection.
                 if (buf != null && buf.Length > 0)
                 {
-                    m_Buffer = new byte[buf.Length];
-                    Array.Copy(buf, m_Buffer, buf.Length);
-                    // The data is copied into m_Buffer first, because the next receive is started
-                    // before the handlers run.
+                    byte[] buffer = m_Buffer = new byte[buf.Length];
+                    Array.Copy(buf, buffer, buf.Length);
+                    // The data is kept in a local, because the next receive is started before the
+                    // handlers run and may replace m_Buffer first.
                     m_UdpClient.BeginReceive(UdpReceiveCallback, null);
-                    AddReceivedCount(m_Buffer.Length);
+                    AddReceivedCount(buffer.Length);
                     ClientDataReceivedDelegate cdrd = DataReceivedHandlers;
-                    if (cdrd != null) cdrd(m_ConnectionIdentifier, m_Buffer);
+                    if (cdrd != null) cdrd(m_ConnectionIdentifier, buffer);
                 }
                 else
                 {
@@ -139,7 +140,16 @@ namespace TunaTerm
         void UdpSendCallback(IAsyncResult ar)
         {
             byte[] data = (byte[])ar.AsyncState;
-            int count = m_UdpClient.EndSend(ar);
+            int count;
+            // A send that Close ended, or that failed, is dropped.
+            try
+            {
+                count = m_UdpClient.EndSend(ar);
+            }
+            catch
+            {
+                return;
+            }
             // The count comes from EndSend, so it is what the socket actually sent.
             AddSentCount(count);
             ClientDataTransmittedDelegate cdtd = DataTransmittedHandlers;
@@ -152,15 +162,16 @@ namespace TunaTerm
         }
 
         /// <summary>
-        /// The client is closed and set to null first, so a receive callback still pending sees
-        /// null and stops.
+        /// The field is set to null before the client is closed, so the receive callback that
+        /// the close completes sees null and stops.
         /// </summary>
         void Close(DisconnectedReason reason)
         {
-            if (m_UdpClient != null)
+            UdpClient udpClient = m_UdpClient;
+            m_UdpClient = null;
+            if (udpClient != null)
             {
-                m_UdpClient.Close();
-                m_UdpClient = null;
+                udpClient.Close();
             }
             ClientDisconnectedDelegate cdd = DisconnectedHandlers;
             if (cdd != null) cdd(m_ConnectionIdentifier, reason);

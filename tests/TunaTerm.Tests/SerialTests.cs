@@ -45,10 +45,15 @@ namespace TunaTerm.Tests
 					Assert.Equal("hello\r", Encoding.ASCII.GetString(buffer));
 					Ui.WaitFor(() => Net.StatusBar(form).StartsWith("Connection [1]: Transmitted 6 bytes"), "the status bar");
 
+					Connection link = Global.Connection[0];
 					Ui.MessageAnswer = DialogResult.Yes;
 					Ui.Run(() => Ui.Click(form, "ToolStripMenuItem_Disconnect"));
 					Assert.Equal(ConnectionType.Void, Global.ConnectionTypeList[0]);
 					Assert.False(Net.Shown(0, ChildWindow.TxIndex));
+
+					// A send thread still going after the disconnect finds no port, and ends
+					// without throwing (called here as that thread runs it).
+					Ui.Call(link, "SendThread", new byte[100]);
 				}
 			}
 			finally
