@@ -272,8 +272,10 @@ namespace TunaTerm
 			form.ShowDialog(this);
 			// Closing the dialog without configuring leaves window flags and connection state
 			// untouched.
-			if (!form.Configured)
+			if (!form.Configured) {
+				form.Dispose();
 				return;
+			}
 			
 			Global.WindowArrangeMode = form.WindowMode;
 			// Windows are only marked DisplayRequired here; they are created and shown once the
@@ -303,6 +305,7 @@ namespace TunaTerm
 			
 			SetupNewConnection(profile, index);
 			form.Close();
+			form.Dispose();
 		}
 		
 
@@ -418,6 +421,10 @@ namespace TunaTerm
 							((ServerConnection)Global.Connection[index]).StopListening();
 							if (res == DialogResult.Yes)
 								foreClose = true;
+						}
+						else {
+							// Do not close connection and data windows
+							noClientInformation = true;
 						}
 					}
 					else {

@@ -77,7 +77,7 @@ namespace TunaTerm
 					(_index, _data) => ClientDataTransmitted(_index, _data);
 				// Invoke is retried every 10 ms until it succeeds. Any exception, for example
 				// while the form is not ready, is swallowed and retried. The calling thread blocks
-				// until then.
+				// until then, or until the form is disposed, when the data is dropped.
 				while (true)
 				{
 					try
@@ -87,6 +87,8 @@ namespace TunaTerm
 					}
 					catch
 					{
+						if (IsDisposed || Disposing)
+							break;
 						Thread.Sleep(10);
 					}
 				}
@@ -152,11 +154,12 @@ namespace TunaTerm
 			// A Tx window closed since the timer started gets no tag.
 			if (Global.IsWindowShown[(int)state, ChildWindow.TxIndex] != WindowStatus.NowDisplayed)
 				return;
-			// Appending to the Tx window can change which MDI child is active. The active child is
-			// restored afterwards. This assumes an active child exists when the timer fires.
+			// Appending to the Tx window can change which MDI child is active. The active child, if
+			// there is one, is restored afterwards.
 			Form active = ActiveMdiChild;
 			(m_ChildWindow[(int)state, ChildWindow.TxIndex] as TxChildWindow).AppendTxTimeTag(TimeSpan.FromMilliseconds(Global.ConnectionTerminalProfile[(int)state].TxSilentTime));
-			active.Activate();
+			if (active != null)
+				active.Activate();
 		}
 
 		private delegate void ClientDataReceivedDelegateForChildWindow(int index, byte[] data);
@@ -308,6 +311,8 @@ namespace TunaTerm
 					}
 					catch
 					{
+						if (IsDisposed || Disposing)
+							break;
 						Thread.Sleep(10);
 					}
 				}
@@ -442,6 +447,8 @@ namespace TunaTerm
 					}
 					catch
 					{
+						if (IsDisposed || Disposing)
+							break;
 						Thread.Sleep(10);
 					}
 				}

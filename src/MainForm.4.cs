@@ -342,9 +342,8 @@ namespace TunaTerm
 				// The serializer type comes from the current data, so FixedPhrasesData must not be
 				// null here.
 				XmlSerializer s = new XmlSerializer(Global.FixedPhrasesData.GetType(), "http://schemas.tunaterm.example/tunaterm");
-				FileStream fs = new FileStream(file, FileMode.Open, FileAccess.Read);
-				Global.FixedPhrasesData = (byte[][])s.Deserialize(fs);
-				fs.Close();
+				using (FileStream fs = new FileStream(file, FileMode.Open, FileAccess.Read))
+					Global.FixedPhrasesData = (byte[][])s.Deserialize(fs);
 			}
 			catch
 			{
@@ -364,9 +363,9 @@ namespace TunaTerm
 			try
 			{
 				XmlSerializer s = new XmlSerializer(typeof(AutoSetupProfile), "http://schemas.tunaterm.example/tunaterm");
-				FileStream fs = new FileStream(file, FileMode.Open, FileAccess.Read);
-				AutoSetupProfile asTemp = (AutoSetupProfile)s.Deserialize(fs);
-				fs.Close();
+				AutoSetupProfile asTemp;
+				using (FileStream fs = new FileStream(file, FileMode.Open, FileAccess.Read))
+					asTemp = (AutoSetupProfile)s.Deserialize(fs);
 
 				bool exists = false;
 				foreach (AutoSetupProfile asAlreadyIn in apBuffer) if (asAlreadyIn.ProfileName == asTemp.ProfileName)
@@ -397,8 +396,10 @@ namespace TunaTerm
 						string cp_file = Path.GetDirectoryName(file) + "\\" + asTemp.ConnProfile + ".tnc";
 						if (File.Exists(cp_file))
 						{
+							// A broken file reports itself and adds nothing; this profile is then
+							// dropped too.
 							ImportConnectionSettings(cp_file, ref cpBuffer, ref tpBuffer);
-							exists = true;
+							exists = cpBuffer.Exists(cp => cp.ProfileName == asTemp.ConnProfile);
 						}
 						else
 						{
@@ -444,9 +445,9 @@ namespace TunaTerm
 			try
 			{
 				XmlSerializer s = new XmlSerializer(typeof(ConnectionProfile), "http://schemas.tunaterm.example/tunaterm");
-				FileStream fs = new FileStream(file, FileMode.Open, FileAccess.Read);
-				ConnectionProfile cpTemp = (ConnectionProfile)s.Deserialize(fs);
-				fs.Close();
+				ConnectionProfile cpTemp;
+				using (FileStream fs = new FileStream(file, FileMode.Open, FileAccess.Read))
+					cpTemp = (ConnectionProfile)s.Deserialize(fs);
 
 				bool exists = false;
 				foreach (ConnectionProfile cpAlreadyIn in cpBuffer) if (cpAlreadyIn.ProfileName == cpTemp.ProfileName)
@@ -470,7 +471,11 @@ namespace TunaTerm
 							string tp_file = Path.GetDirectoryName(file) + "\\" + cpTemp.TmProfiles[i] + ".tnt";
 							if (File.Exists(tp_file))
 							{
+								// A broken file reports itself and adds nothing; the slot then falls
+								// back to the defaults too.
 								ImportTerminalSettings(tp_file, ref tpBuffer);
+								if (!tpBuffer.Exists(tp => tp.ProfileName == cpTemp.TmProfiles[i]))
+									cpTemp.TmProfiles[i] = null;
 							}
 							else
 							{
@@ -491,7 +496,7 @@ namespace TunaTerm
 							ShowMessageBox(string.Format(
 								  Global.SelectText("ログフォルダ\n{0}\nは、このコンピュータに存在しません。デスクトップに変更します。"
 								  , "Log folder\n{0}\ndoes not exist. Will be changed to Desktop.")
-								, Path.GetFileName(cpTemp.LogFolders[i]))
+								, cpTemp.LogFolders[i])
 							  , "Warning", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 							cpTemp.LogFolders[i] = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
 						}
@@ -517,9 +522,9 @@ namespace TunaTerm
 			try
 			{
 				XmlSerializer s = new XmlSerializer(typeof(TerminalProfile), "http://schemas.tunaterm.example/tunaterm");
-				FileStream fs = new FileStream(file, FileMode.Open, FileAccess.Read);
-				TerminalProfile tpTemp = (TerminalProfile)s.Deserialize(fs);
-				fs.Close();
+				TerminalProfile tpTemp;
+				using (FileStream fs = new FileStream(file, FileMode.Open, FileAccess.Read))
+					tpTemp = (TerminalProfile)s.Deserialize(fs);
 
 				bool exists = false;
 				foreach (TerminalProfile tpAlreadyIn in tpBuffer) if (tpAlreadyIn.ProfileName == tpTemp.ProfileName)

@@ -210,9 +210,11 @@ namespace TunaTerm
             string path = export_folder + "\\" + cp.ProfileName + ".tnc";
             XmlSerializer xs = new XmlSerializer( typeof( ConnectionProfile ), @"http://schemas.tunaterm.example/tunaterm" );
             TextWriter wr = new StreamWriter( path );
-            // Any "(Default)" entry is nulled in the caller's own TmProfiles array, not a copy, so
-            // the stored profile keeps null afterwards. The later lookup then sees null, and the
-            // default terminal profile is never exported.
+            // Any "(Default)" entry is nulled in a copy of TmProfiles that is written in place of
+            // the stored array, which is put back afterwards, so the stored profile keeps it. The
+            // default terminal profile itself is never exported.
+            string[] tmProfiles = cp.TmProfiles;
+            cp.TmProfiles = (string[])tmProfiles.Clone();
             for ( int i = 0; i < cp.TmProfiles.Length; i++ )
             {
                 if ( cp.TmProfiles[i] == "(Default)" )
@@ -221,6 +223,7 @@ namespace TunaTerm
                 }
             }
             xs.Serialize( wr, cp );
+            cp.TmProfiles = tmProfiles;
             wr.Close();
             // Each terminal profile a connection uses is written beside it. A profile shared by
             // several connections is rewritten once per connection, and the last write wins.

@@ -763,7 +763,6 @@ namespace TunaTerm {
 			this.ToolStripMenuItem_VersionInfo,
 			this.ToolStripMenuItem_Registration});
 			this.ToolStripMenuItem_Help.Name = "ToolStripMenuItem_Help";
-			this.ToolStripMenuItem_Help.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.H;
 			this.ToolStripMenuItem_Help.Size = new System.Drawing.Size(40, 20);
 			this.ToolStripMenuItem_Help.Text = "&Help";
 			// 

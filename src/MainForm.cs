@@ -332,6 +332,7 @@ namespace TunaTerm {
                 return;
             }
             object versionClone = soft.GetValue("Version");
+            soft.Close();
             Version lastLaunchedVersion = new Version("1.0.0.0");
             Version presentVersion = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version;
 
@@ -371,7 +372,7 @@ namespace TunaTerm {
                                 if (connProfile != null) {
                                     // The user's SilentMode is saved here and forced on while
                                     // links open. It is restored once the cascade settings have
-                                    // been applied.
+                                    // been applied, or before a setup error is reported.
                                     bool userAcceptance = Global.SilentMode;
                                     Global.SilentMode = true;
                                     int errorConnectionIndex = -1;
@@ -441,11 +442,13 @@ namespace TunaTerm {
 
                                                 AutoSetupFileTransferArguments args = new AutoSetupFileTransferArguments(autoProfile, connectionIndex);
                                                 Thread thr2 = new Thread(AutoSetupFileTransferExec);
+                                                thr2.IsBackground = true;
                                                 thr2.Start(args);
                                             }
                                         }
                                     }
                                     else {
+                                        Global.SilentMode = userAcceptance;
                                         // The index is shown 1-based, so connection index 0
                                         // appears as "Connection [1]".
                                         MainForm.ShowMessageBox(string.Format(Global.SelectText("接続[{0}] 設定中にエラーが発生しました。", "Error detected while setting up Connection [{0}]."), errorConnectionIndex + 1), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -482,10 +485,15 @@ namespace TunaTerm {
         // ------------------------------------------------------------ //
         private void AutoSetupFileTransferExec(object state) {
             // Args.Id is the connection index. The DataReady loop checks every 200 ms and has no
-            // time limit of its own.
+            // time limit of its own; it ends, and nothing is sent, once the slot is free: never
+            // opened, or its link failed. The thread is a background one, so it keeps no exiting
+            // program alive.
             AutoSetupFileTransferArguments args = (AutoSetupFileTransferArguments)state;
-            while (! Global.Connection[args.Id].DataReady) {
+            while (Global.ConnectionTypeList[args.Id] != ConnectionType.Void && ! Global.Connection[args.Id].DataReady) {
                 System.Threading.Thread.Sleep(200);
+            }
+            if (Global.ConnectionTypeList[args.Id] == ConnectionType.Void) {
+                return;
             }
             byte[] tmpBuff = System.IO.File.ReadAllBytes(args.Profile.FileToSend[args.Id]);
             ExecFileTransfer(args.Id, System.IO.Path.GetFileName(args.Profile.FileToSend[args.Id]), tmpBuff, FileTransferStatus.All);

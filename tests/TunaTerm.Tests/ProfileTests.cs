@@ -73,8 +73,11 @@ namespace TunaTerm.Tests
 				Ui.Run(AddLinkedProfiles);
 				FolderBrowserDialog browse = (FolderBrowserDialog)typeof(Global).GetField("FolderBrowserDialog_LogFolder", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
 				Ui.Answer(browse, folder);
+				// The second slot uses the default terminal profile; export leaves that as it is.
+				Global.GetConnectionProfile("lab").TmProfiles[1] = "(Default)";
 				Ui.Run(() => Ui.Click(form, "ToolStripMenuItem_ExportAll"));
 				Assert.True(File.Exists(Path.Combine(folder, "lab.tnc")));
+				Assert.Equal("(Default)", Global.GetConnectionProfile("lab").TmProfiles[1]);
 
 				Global.TerminalProfileStore.Clear();
 				Global.ConnectionProfileStore.Clear();

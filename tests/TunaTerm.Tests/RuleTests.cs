@@ -41,6 +41,16 @@ namespace TunaTerm.Tests
 					Assert.Equal("a", peer.Read(1));
 					Assert.Equal(0, Count(Net.Text(form, 0, ChildWindow.TxIndex), "T>"));
 					Ui.WaitFor(() => Count(Net.Text(form, 0, ChildWindow.TxIndex), "T>") == 1, "the Tx tag");
+
+					// The tag timer may fire while no window is active (here the main window is
+					// hidden); the tag is still added.
+					Ui.Run(() =>
+					{
+						form.Hide();
+						try { Ui.Call(form, "AppendTxTimeTag", (object)0); }
+						finally { form.Show(); }
+					});
+					Assert.Equal(2, Count(Net.Text(form, 0, ChildWindow.TxIndex), "T>"));
 				}
 				finally
 				{
