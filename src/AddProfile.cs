@@ -55,8 +55,9 @@ namespace TunaTerm
 		/// </summary>
 		private void Button_OK_Click(object sender, EventArgs e)
 		{
-			// On empty text the dialog stays open and the stored name keeps its previous value.
-			if( TextBox_ProfileName.Text == "" ) {
+			// On empty or blank text the dialog stays open and the stored name keeps its previous
+			// value.
+			if( TextBox_ProfileName.Text.Trim() == "" ) {
 				/// エラーメッセージの表示
 				MainForm.ShowMessageBox
 					(

@@ -1164,6 +1164,7 @@ namespace TunaTerm
 			dlg.ShowDialog(this);		
 			String name = dlg.GetProfileName();
 			dlg.Close();
+			dlg.Dispose();
 
 			if ( name != "" )
 			{
@@ -1245,7 +1246,9 @@ namespace TunaTerm
 				return;
 			}
 
-			if ( m_Profile == null )
+			// "Not available" chosen on the first page keeps the selection cleared, even when a
+			// profile was opened before going back to choose it.
+			if ( m_Profile == null || RadioButton_NotAvailable.Checked )
 			{
 				Global.SelectedAutoSetupProfile = null;
 			}
@@ -1277,6 +1280,7 @@ namespace TunaTerm
 
 			ConnectionProfileConfig dlg = new ConnectionProfileConfig( false, connProfile );
 			dlg.ShowDialog(this);
+			dlg.Dispose();
 
 			// The dialog may add, rename or delete profiles, so the list is rebuilt. The old
 			// selection is restored only if that name survived.

@@ -104,7 +104,10 @@ namespace TunaTerm
         /// </summary>
         private void Button_Apply_Click(object sender, System.EventArgs e)
         {
-            ApplyName();
+            // A rejected name keeps the client selected, with the text as typed.
+            if (! ApplyName()) {
+                return;
+            }
 
             // Go to the next
 
@@ -214,6 +217,7 @@ namespace TunaTerm
                     m_ClientColorBrush,
                     0, 0, 15, 8
                 );
+                Button_ClientColor.Refresh();
             }
         }
 
@@ -225,6 +229,9 @@ namespace TunaTerm
                 {
                     components.Dispose();
                 }
+                m_ClientColorGraphics.Dispose();
+                m_ClientColorBrush.Dispose();
+                m_ClientColorImg.Dispose();
             }
             base.Dispose( disposing );
         }

@@ -1922,6 +1922,7 @@ namespace TunaTerm
                 }
                 ComboBox_TerminalProfile.SelectedIndex = form.LastSelectedProfile;
             }
+            form.Dispose();
         }
 
         private void ComboBox_TerminalProfile_SelectedIndexChanged(object sender, EventArgs e)

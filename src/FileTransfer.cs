@@ -287,9 +287,10 @@ namespace TunaTerm {
 					Thread.Sleep( 5 );
 				}
 
- 				// Below 100 means AnalyzeFile failed to open the file. The dialog then stays on
- 				// the last page with Next, Back and Transmit disabled.
- 				if (m_Percentage<100) {
+ 				// Below 100 means AnalyzeFile failed to open the file, and an empty file divides
+ 				// into no chunks at all. The dialog then stays on the last page with Next, Back and
+ 				// Transmit disabled.
+ 				if (m_Percentage<100 || (!m_TransferAtOnce && m_Chunks.Count==0)) {
 					return;
 				}
 
@@ -383,10 +384,9 @@ namespace TunaTerm {
 				int StartPosition = 0; 
 				while (m_FileStream.Position<m_FileStream.Length) {
  					m_Percentage = 100.0 * m_FileStream.Position / m_FileStream.Length;
- 					// Scanning stops once the remaining bytes are no more than the separator
- 					// length. Any separator in that tail is not split out and goes into the final
- 					// chunk.
- 					if (m_FileStream.Position+m_SeparatorForDividing.Length>=m_FileStream.Length) {
+ 					// Scanning stops once fewer bytes remain than the separator length, as no
+ 					// whole separator fits in that tail; it goes into the final chunk.
+ 					if (m_FileStream.Position+m_SeparatorForDividing.Length>m_FileStream.Length) {
 						break;
 					}
 					// Only the first separator byte is tested here. The other bytes are checked
@@ -560,6 +560,9 @@ namespace TunaTerm {
 				// a send completes, so a repeat click sends the file again from the start.
 				byte[] ToSend = new byte[ m_FileLengthToSend ];
 				m_FileStream.Read( ToSend, 0, ToSend.Length );
+				// Each click takes its baseline afresh, so a repeated send is tracked from its own
+				// start.
+				m_TargetIndex = -1;
 				for (int i=0;i<Global.MaxConnection;i++) {
 					if (m_TransferTarget[i].Checked) {
 						// Progress follows only the first checked connection. Its sent-byte

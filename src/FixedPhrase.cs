@@ -160,8 +160,9 @@ namespace TunaTerm
                     this.ErrorDataDetected(target);
                     // Setting this flag first makes the CheckedChanged handler skip the switch it
                     // is about to raise. Otherwise the handler would try to convert the rejected
-                    // text again and loop back here.
-                    this.m_AutoRadioButtonChanged = true;
+                    // text again and loop back here. Already in binary mode (OK or Send), no
+                    // switch is raised, so the flag stays clear for the user's next one.
+                    this.m_AutoRadioButtonChanged = this.RadioButton_TextExpression.Checked;
                     this.RadioButton_BinaryExpression.Checked = true;
                     return false;
                 }

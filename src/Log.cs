@@ -306,10 +306,11 @@ namespace TunaTerm
 				// ログファイルがまだ作成されていなければ，ここで生成する
 				if (m_LogStream[TXD] == null) {
 					string path = m_Folder + "\\" + m_FileName + Extension[TXD];
-					// The file is created lazily on the first write. CreateNew throws IOException
-					// if the file already exists instead of overwriting it. The stream is opened
-					// for asynchronous I/O with an 8-byte buffer.
-					m_LogStream[TXD] = new FileStream(path, FileMode.CreateNew, FileAccess.Write, FileShare.Read, 8, true);
+					// The file is created lazily on the first write; the name search above keeps a
+					// new recording's name free, and a log closed and enabled again while the others
+					// go on recording appends to its own file. The stream is opened for asynchronous
+					// I/O with an 8-byte buffer.
+					m_LogStream[TXD] = new FileStream(path, FileMode.Append, FileAccess.Write, FileShare.Read, 8, true);
 				}
 				// The stream is passed as the state object so the callback can finish the write on
 				// it.
@@ -320,8 +321,15 @@ namespace TunaTerm
 		private void WriteDataCallback(IAsyncResult ar)
 		{
 			FileStream	fst = (FileStream)ar.AsyncState;
-			// EndWrite completes the asynchronous write and rethrows any I/O error it raised.
-			fst.EndWrite(ar);
+			// EndWrite completes the asynchronous write and rethrows any I/O error it raised, or
+			// the stream's closing meanwhile; on this pool thread the write is then dropped.
+			try
+			{
+				fst.EndWrite(ar);
+			}
+			catch
+			{
+			}
 		}
 
         /// <summary>
@@ -336,7 +344,7 @@ namespace TunaTerm
 			if (m_LogEnabled[ASC] == true) {
 				if (m_LogStream[ASC] == null) {
 					string path = m_Folder + "\\" + m_FileName + Extension[ASC];
-					m_LogStream[ASC] = new FileStream(path, FileMode.CreateNew, FileAccess.Write, FileShare.Read, 8, true);
+					m_LogStream[ASC] = new FileStream(path, FileMode.Append, FileAccess.Write, FileShare.Read, 8, true);
 				}
 				m_LogStream[ASC].BeginWrite(data, offset, count, new AsyncCallback(WriteDataCallback), m_LogStream[ASC]);
 			}
@@ -344,7 +352,7 @@ namespace TunaTerm
 				// バイナリログの場合はダンプ形式に変更してから記録する
 				if (m_LogStream[BIN] == null) {
 					string path = m_Folder + "\\" + m_FileName + Extension[BIN];
-					m_LogStream[BIN] = new FileStream(path, FileMode.CreateNew, FileAccess.Write, FileShare.Read, 8, true);
+					m_LogStream[BIN] = new FileStream(path, FileMode.Append, FileAccess.Write, FileShare.Read, 8, true);
 				}
 				// When binConvert is false, the raw bytes go unchanged into the .bin file.
 				if (binConvert == true) {

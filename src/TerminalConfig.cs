@@ -199,9 +199,9 @@ namespace TunaTerm
                         // This is set after m_AutoChange is cleared, so the handler runs again for
                         // the newly chosen profile and loads its values. If ModifyProfile rejected
                         // the silent time, m_ChangedButNotApplied is still true and the prompt
-                        // appears again.
+                        // appears again. That run has done all there is to do, so this one ends.
                         ListBox_Profiles.SelectedIndex = si;
-                        break;
+                        return;
 
                     case DialogResult.No:
                         // 何もしない。変更したい値は後で代入するので初期化する必要はない
@@ -318,7 +318,9 @@ namespace TunaTerm
         private void Button_OK_Click(object sender, EventArgs e)
         {
             ModifyProfile();
-            this.Close();
+            // A rejected silent time leaves the edits unapplied, and the dialog open.
+            if (!m_ChangedButNotApplied)
+                this.Close();
         }
 
         private void Button_DeleteProfile_Click(object sender, EventArgs e)
@@ -359,7 +361,9 @@ namespace TunaTerm
                 #endregion
 
                 // RemoveAt leaves the list with no selection, so the default entry is selected
-                // next. That fires the selection handler and reloads the controls.
+                // next. That fires the selection handler and reloads the controls. Unapplied edits
+                // belong to the deleted profile and go with it, so no prompt saves them elsewhere.
+                m_ChangedButNotApplied = false;
                 ListBox_Profiles.Items.RemoveAt(ListBox_Profiles.SelectedIndex);
                 Global.RemoveTerminalProfile(delName);
 

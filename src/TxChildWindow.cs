@@ -584,7 +584,8 @@ namespace TunaTerm
 
             }
             // エラーが発生しても継続する
-            catch { }
+            // The wait flag is cleared, so later keyboard input is still sent.
+            catch { this.m_WaitTransmit = false; }
 
         }
 

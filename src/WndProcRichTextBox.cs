@@ -11,6 +11,7 @@ namespace TunaTerm
 		//---- メッセージ定数
 		private const int WM_KEYDOWN = 0x0100;
 		private const int WM_KEYUP = 0x101;
+		private const int WM_KILLFOCUS = 0x0008;
 
 		//---- その他
 		private bool m_IsCtrlActivated;
@@ -65,10 +66,14 @@ namespace TunaTerm
                 }
 				break;
 			case WM_KEYUP:
-				// The Ctrl flag is cleared only by Ctrl's own key-up message.
+				// The Ctrl flag is cleared by Ctrl's own key-up message, or below when the focus
+				// leaves, since Ctrl may then be released where this box does not see it.
 				if( (int)m.WParam == (int)VirtualKey.VK_CONTROL ) {
 					this.m_IsCtrlActivated = false;
 				}
+				break;
+			case WM_KILLFOCUS:
+				this.m_IsCtrlActivated = false;
 				break;
 			default:
 				break;

@@ -1,5 +1,8 @@
 using System;
+using System.IO;
+using System.Reflection;
 using System.Text;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
 
@@ -81,6 +84,61 @@ namespace TunaTerm.Tests
 					Global.FixedPhrasesData[0] = Encoding.ASCII.GetBytes("zero");
 					Ui.Run(() => Ui.Click(form, "ToolStripMenuItem_Ctrl0"));
 					Assert.Equal("zero", peer.Read(4));
+
+					// In binary mode a box that is no hex is refused; once corrected, the switch
+					// to text mode shows its text.
+					string shown = null;
+					Ui.Answer<FixedPhrase>(d =>
+					{
+						TextBox box = Ui.Get<TextBox[]>(d, "m_TextBoxTable")[11];
+						Ui.Get<RadioButton>(d, "RadioButton_BinaryExpression").Checked = true;
+						box.Text = "4G";
+						Ui.Click(d, "Button_OK");
+						box.Text = "41 42";
+						Ui.Get<RadioButton>(d, "RadioButton_TextExpression").Checked = true;
+						shown = box.Text;
+						Ui.Click(d, "Button_OK");
+					});
+					Ui.Messages.Clear();
+					Ui.Run(() => new FixedPhrase().ShowDialog(form));
+					Assert.Equal(new[] { "Invalid data input detected at 'B'" }, Ui.Messages);
+					Assert.Equal("AB", shown);
+					Assert.Equal("AB", Encoding.ASCII.GetString(Global.FixedPhrasesData[11]));
+				}
+				finally
+				{
+					App.Stop(form);
+				}
+			}
+		}
+
+		[Fact]
+		public void ADividedTransferOfAnEmptyFileHasNothingToSend()
+		{
+			string file = Path.Combine(Path.GetTempPath(), "tunaterm-empty.dat");
+			File.WriteAllBytes(file, new byte[0]);
+			using (TcpPeer peer = TcpPeer.Listen())
+			{
+				MainForm form = Net.StartWithTcpClient(peer);
+				try
+				{
+					Ui.Post(() => Ui.Click(form, "ToolStripMenuItem_InputMode_File"));
+					Ui.WaitFor(() => Ui.Find<FileTransfer>() != null && Ui.Find<FileTransfer>().Visible, "the file transfer dialog");
+					FileTransfer dialog = Ui.Run(() => Ui.Find<FileTransfer>());
+					Ui.Answer((OpenFileDialog)typeof(FileTransfer).GetField("OpenFileDialog_FileTransfer", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null), file);
+					Ui.Run(() => Ui.Click(dialog, "Button_SelectFile"));
+					// Behind the licence check: sending divided.
+					Ui.Run(() =>
+					{
+						Ui.Click(dialog, "Button_Next");
+						Ui.Get<RadioButton>(dialog, "RadioButton_SendDivided").Checked = true;
+						Ui.Click(dialog, "Button_Next");
+						Ui.Click(dialog, "Button_Next");
+						Ui.Click(dialog, "Button_Next");
+					});
+					Assert.False(Ui.Run(() => Ui.Get<Button>(dialog, "Button_Transmit").Enabled));
+					Ui.Run(() => Ui.Click(dialog, "Button_Exit"));
+					Ui.WaitFor(() => Global.ConnInputSrc[0] == InputSource.Keyboard, "keyboard input again");
 				}
 				finally
 				{
@@ -120,6 +178,26 @@ namespace TunaTerm.Tests
 				Assert.Equal("auto", Global.SelectedAutoSetupProfile);
 				Assert.Equal("lab", Global.GetAutoSetupProfile("auto").ConnProfile);
 				Assert.Equal(AutoSetupApply.Always, Global.GetAutoSetupProfile("auto").SetupApply);
+
+				// "Not available" chosen after opening the profile: no profile is selected.
+				Ui.Answer<AutoSetup>(d =>
+				{
+					Ui.Click(d, "Button_Next");
+					Ui.Click(d, "Button_Next");
+					Ui.Click(d, "Button_Back");
+					Ui.Click(d, "Button_Back");
+					Ui.Get<RadioButton>(d, "RadioButton_NotAvailable").Checked = true;
+					Ui.Click(d, "Button_Next");
+					Ui.Click(d, "Button_Exit");
+				});
+				Ui.Run(() => new AutoSetup().ShowDialog(form));
+				Assert.Null(Global.SelectedAutoSetupProfile);
+
+				// A file listed for a slot that no link opened is not sent, and its thread ends.
+				AutoSetupProfile auto = Global.GetAutoSetupProfile("auto");
+				auto.FileToSend[1] = typeof(MainForm).Assembly.Location;
+				object args = Activator.CreateInstance(typeof(MainForm).GetNestedType("AutoSetupFileTransferArguments", BindingFlags.NonPublic), auto, 1);
+				Assert.True(Task.Run(() => Ui.Call(form, "AutoSetupFileTransferExec", args)).Wait(2000));
 
 				// At start, "Start normally" (Yes) skips the auto-setup.
 				Ui.Answer<AutoSetupReady>(r => Ui.Click(r, "Button_Normal"));

@@ -4,6 +4,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
 
@@ -102,12 +103,16 @@ namespace TunaTerm.Tests
 					Ui.Run(() => ((ToolStripButton)ClientBar(form).Items[3]).PerformClick());
 
 					// Client1 renamed through Change Client Name.
+					// An empty name is refused on Apply, and Client1 stays selected.
 					Ui.Answer<ChangeClientName>(d =>
 					{
+						Ui.Get<TextBox>(d, "TextBox_Name").Text = " ";
+						Ui.Click(d, "Button_Apply");
 						Ui.Get<TextBox>(d, "TextBox_Name").Text = "alice";
 						Ui.Click(d, "Button_OK");
 					});
 					Ui.Run(() => ((ToolStripButton)ClientBar(form).Items[5]).PerformClick());
+					Assert.Equal(new[] { "Empty name is not allowed." }, Ui.Messages);
 					Assert.Equal("alice", ((ServerConnection)Global.Connection[0]).Client[0].ClientName);
 					Assert.Equal("alice", Ui.Run(() => ClientBar(form).Items[2].Text));
 
@@ -164,6 +169,91 @@ namespace TunaTerm.Tests
 			}
 		}
 
+		[Fact]
+		public void AWriteThatCompletesAfterTheUserDisconnectedIsDropped()
+		{
+			// A write's completion can come after the user has closed the link. The callback runs
+			// on a pool thread, where what it throws would end the program (this test host lets
+			// such exceptions pass unseen), so the test calls it as that thread would.
+			IAsyncResult ended = Task.Factory.StartNew(state => { }, new byte[] { 0x41 });
+			using (TcpPeer peer = TcpPeer.Listen())
+			{
+				MainForm form = Net.StartWithTcpClient(peer);
+				try
+				{
+					Connection link = Global.Connection[0];
+					Ui.MessageAnswer = DialogResult.Yes;
+					Ui.Run(() => Ui.Click(form, "ToolStripMenuItem_Disconnect"));
+					Ui.Call(link, "TcpClientSendCallback", ended);
+				}
+				finally
+				{
+					App.Stop(form);
+				}
+			}
+
+			MainForm server = App.Start();
+			int port = Net.FreePort();
+			try
+			{
+				Net.StartTcpServer(server, port);
+				Ui.WaitFor(() => Net.Shown(0, ChildWindow.TxIndex), "the server");
+				using (TcpPeer client = TcpPeer.Connect(port))
+				{
+					Ui.WaitFor(() => ((ServerConnection)Global.Connection[0]).ClientConnectedNum == 1, "the client");
+					Connection link = Global.Connection[0];
+					Ui.Run(() => Net.Window(server, 0, ChildWindow.TxIndex).Activate());
+					Ui.MessageAnswer = DialogResult.Yes;
+					Ui.Run(() => Ui.Click(server, "ToolStripMenuItem_Disconnect"));
+					// The write was to Client1, the first slot.
+					object state = Activator.CreateInstance(typeof(TcpServerConnection).GetNestedType("TransmitState", BindingFlags.NonPublic));
+					state.GetType().GetField("TransmitData").SetValue(state, new byte[] { 0x41 });
+					Ui.Call(link, "SendCallback", Task.Factory.StartNew(s => { }, state));
+				}
+			}
+			finally
+			{
+				App.Stop(server);
+			}
+		}
+
+		[Fact]
+		public void ATcpServerGoesOnAcceptingAfterAClientDropsAtOnce()
+		{
+			MainForm form = App.Start();
+			int port = Net.FreePort();
+			try
+			{
+				Net.StartTcpServer(form, port, 1);
+				Ui.WaitFor(() => Net.Shown(0, ChildWindow.TxIndex), "the server");
+				TcpPeer one = null;
+				// While the UI thread is busy, the server is still showing its first client and
+				// accepts no other: a second client comes, finds the server full and resets its
+				// link before the busy notice is written to it.
+				Ui.Run(() =>
+				{
+					one = TcpPeer.Connect(port);
+					System.Threading.Thread.Sleep(300);
+					TcpClient two = new TcpClient();
+					two.Connect(IPAddress.Loopback, port);
+					two.LingerState = new LingerOption(true, 0);
+					two.Close();
+					System.Threading.Thread.Sleep(100);
+				});
+				using (one)
+				{
+					Ui.WaitFor(() => ((ServerConnection)Global.Connection[0]).ClientConnectedNum == 1, "the first client");
+					using (TcpPeer three = TcpPeer.Connect(port))
+						Assert.StartsWith("This is a TunaTerm TCP server on port " + port, three.Read(40 + port.ToString().Length - 2));
+					Assert.Equal(1, ((ServerConnection)Global.Connection[0]).ClientConnectedNum);
+				}
+			}
+			finally
+			{
+				App.Stop(form);
+			}
+		}
+
 		class SlowClosingClient : TcpClient
 		{
 			public SlowClosingClient(Socket socket) { Client = socket; GetStream(); }
@@ -207,6 +297,13 @@ namespace TunaTerm.Tests
 					Assert.True(Global.Connection[0].LogStarted);
 					Ui.Run(() => Ui.Click(form, "ToolStripMenuItem_CloseLog"));
 					Assert.Contains("u1", File.ReadAllText(Path.Combine(folder, "udp.txd")));
+
+					// A send whose completion comes after the user disconnected is dropped (the
+					// callback is called as its pool thread would).
+					Connection link = Global.Connection[0];
+					Ui.MessageAnswer = DialogResult.Yes;
+					Ui.Run(() => Ui.Click(form, "ToolStripMenuItem_Disconnect"));
+					Ui.Call(link, "UdpSendCallback", Task.Factory.StartNew(state => { }, new byte[] { 0x41 }));
 				}
 				finally
 				{
@@ -255,6 +352,19 @@ namespace TunaTerm.Tests
 				Assert.Contains(asc, f => File.ReadAllText(f).Contains("in") && Path.GetFileName(f).Contains("Client1"));
 				Assert.Contains(asc, f => File.ReadAllText(f).Contains("in") && !Path.GetFileName(f).Contains("Client1"));
 				Assert.NotEmpty(Directory.GetFiles(folder, "*.bin"));
+
+				// A log closed and enabled again while another goes on recording carries on in
+				// its own file.
+				Log log = new Log(folder, "again");
+				log.ChangeState(true, true, false);
+				log.WriteTxData(Encoding.ASCII.GetBytes("a"), 0, 1);
+				log.WriteRxData(Encoding.ASCII.GetBytes("r"), 0, 1, true);
+				log.ChangeState(LogAction.Close, LogAction.KeepState, LogAction.KeepState);
+				log.ChangeState(LogAction.Open, LogAction.KeepState, LogAction.KeepState);
+				log.WriteTxData(Encoding.ASCII.GetBytes("b"), 0, 1);
+				System.Threading.Thread.Sleep(200);
+				log.CloseAll();
+				Assert.Equal("ab", File.ReadAllText(Path.Combine(folder, "again.txd")));
 			}
 			finally
 			{
@@ -283,6 +393,11 @@ namespace TunaTerm.Tests
 					Ui.Run(() => Ui.Click(dialog, "Button_Transmit"));
 					Assert.Equal(new string('x', 1024), peer.Read(1024));
 					Ui.WaitFor(() => Ui.Get<Button>(dialog, "Button_Exit").Enabled, "the end of the transfer");
+					// Sent again: its progress counts from the bytes sent before this click.
+					Ui.Run(() => Ui.Click(dialog, "Button_Transmit"));
+					Assert.Equal(1024UL, Ui.Get<ulong>(dialog, "m_FirstCount"));
+					Assert.Equal(new string('x', 1024), peer.Read(1024));
+					Ui.WaitFor(() => Ui.Get<Button>(dialog, "Button_Exit").Enabled, "the end of the second transfer");
 					Ui.Run(() => Ui.Click(dialog, "Button_Exit"));
 					Ui.WaitFor(() => Global.ConnInputSrc[0] == InputSource.Keyboard, "keyboard input again");
 					Assert.Contains("[[ File \"tunaterm-send.dat\" Transfer ]]", Net.Text(form, 0, ChildWindow.TxIndex));

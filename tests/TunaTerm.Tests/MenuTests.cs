@@ -94,29 +94,47 @@ namespace TunaTerm.Tests
 						Ui.Get<TextBox>(a, "TextBox_ProfileName").Text = "crlf";
 						Ui.Click(a, "Button_OK");
 					});
+					bool openAfterRefusal = false;
 					Ui.Answer<TerminalConfig>(d =>
 					{
 						Ui.Click(d, "Button_NewProfile");
 						Ui.Get<RadioButton>(d, "RadioButton_CRLF").Checked = true;
 						Ui.Get<RadioButton>(d, "RadioButton_ApplyOnlyThisProfile").Checked = true;
+						// A silent time that is no number is refused, and the dialog stays open.
+						Ui.Get<TextBox>(d, "TextBox_NoSendTimeForAddingTag").Text = "soon";
+						Ui.Click(d, "Button_OK");
+						openAfterRefusal = d.Visible;
+						Ui.Get<TextBox>(d, "TextBox_NoSendTimeForAddingTag").Text = "500";
 						Ui.Click(d, "Button_OK");
 					});
 					Ui.Run(() => Ui.Click(form, "ToolStripMenuItem_TerminalSettings"));
+					Assert.Equal(new[] { "Invalid silent time." }, Ui.Messages);
+					Assert.True(openAfterRefusal);
+					Assert.Equal(500, Global.GetTerminalProfile("crlf").TxSilentTime);
 					Assert.Equal(DelimiterCodeType.CrLf, Global.GetTerminalProfile("crlf").DelimiterCode);
 					Assert.Same(Global.GetTerminalProfile("crlf"), Global.ConnectionTerminalProfile[0]);
 					Net.Type(form, 0, "a\r");
 					Assert.Equal("a\r\n", peer.Read(3));
 
+					// Edited, then deleted: the edits go with it, and the profile after it in the
+					// list keeps its own settings.
+					TerminalProfile other = TerminalProfile.GetDefaultProfile();
+					other.ProfileName = "other";
+					Global.AddTerminalProfile(other);
+					Ui.Messages.Clear();
 					Ui.MessageAnswer = DialogResult.Yes;
 					Ui.Answer<TerminalConfig>(d =>
 					{
 						Ui.Get<ListBox>(d, "ListBox_Profiles").SelectedItem = "crlf";
+						Ui.Get<CheckBox>(d, "CheckBox_AddSendTag").Checked = true;
 						Ui.Click(d, "Button_DeleteProfile");
 						Ui.Click(d, "Button_Cancel");
 					});
 					Ui.Run(() => Ui.Click(form, "ToolStripMenuItem_TerminalSettings"));
 					Assert.Null(Global.GetTerminalProfile("crlf"));
 					Assert.Equal("(Default)", Global.ConnectionTerminalProfile[0].ProfileName);
+					Assert.Single(Ui.Messages);
+					Assert.False(Global.GetTerminalProfile("other").UseTxTimeTag);
 				}
 				finally
 				{
