@@ -122,11 +122,7 @@ namespace TunaTerm.Tests
 				MainForm form = Net.StartWithTcpClient(peer);
 				try
 				{
-					Ui.Post(() => Ui.Click(form, "ToolStripMenuItem_InputMode_File"));
-					Ui.WaitFor(() => Ui.Find<FileTransfer>() != null && Ui.Find<FileTransfer>().Visible, "the file transfer dialog");
-					FileTransfer dialog = Ui.Run(() => Ui.Find<FileTransfer>());
-					Ui.Answer((OpenFileDialog)typeof(FileTransfer).GetField("OpenFileDialog_FileTransfer", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null), file);
-					Ui.Run(() => Ui.Click(dialog, "Button_SelectFile"));
+					FileTransfer dialog = Net.OpenFileTransfer(form, file);
 					// Behind the licence check: sending divided.
 					Ui.Run(() =>
 					{

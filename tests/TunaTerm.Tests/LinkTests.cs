@@ -382,12 +382,8 @@ namespace TunaTerm.Tests
 				MainForm form = Net.StartWithTcpClient(peer);
 				try
 				{
-					Ui.Post(() => Ui.Click(form, "ToolStripMenuItem_InputMode_File"));
-					Ui.WaitFor(() => Ui.Find<FileTransfer>() != null && Ui.Find<FileTransfer>().Visible, "the file transfer dialog");
-					FileTransfer dialog = Ui.Run(() => Ui.Find<FileTransfer>());
+					FileTransfer dialog = Net.OpenFileTransfer(form, file);
 					Assert.False(Ui.Run(() => Ui.Get<RadioButton>(dialog, "RadioButton_SendDivided").Enabled));
-					Ui.Answer((OpenFileDialog)typeof(FileTransfer).GetField("OpenFileDialog_FileTransfer", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null), file);
-					Ui.Run(() => Ui.Click(dialog, "Button_SelectFile"));
 					Ui.Run(() => { Ui.Click(dialog, "Button_Next"); Ui.Click(dialog, "Button_Next"); });
 					Ui.WaitFor(() => Ui.Get<Button>(dialog, "Button_Transmit").Enabled, "the analysis");
 					Ui.Run(() => Ui.Click(dialog, "Button_Transmit"));

@@ -1,6 +1,7 @@
 using System;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 
@@ -160,6 +161,17 @@ namespace TunaTerm.Tests
 					}
 				}
 			});
+		}
+
+		/// <summary>Advanced > Input Source > File opened, and the file chosen in its dialog.</summary>
+		public static FileTransfer OpenFileTransfer(MainForm form, string file)
+		{
+			Ui.Post(() => Ui.Click(form, "ToolStripMenuItem_InputMode_File"));
+			Ui.WaitFor(() => Ui.Find<FileTransfer>() != null && Ui.Find<FileTransfer>().Visible, "the file transfer dialog");
+			FileTransfer dialog = Ui.Run(() => Ui.Find<FileTransfer>());
+			Ui.Answer((OpenFileDialog)typeof(FileTransfer).GetField("OpenFileDialog_FileTransfer", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null), file);
+			Ui.Run(() => Ui.Click(dialog, "Button_SelectFile"));
+			return dialog;
 		}
 
 		public static string StatusBar(MainForm form)
