@@ -354,17 +354,20 @@ namespace TunaTerm.Tests
 				Assert.NotEmpty(Directory.GetFiles(folder, "*.bin"));
 
 				// A log closed and enabled again while another goes on recording carries on in
-				// its own file.
+				// its own file. (Each write is longer than the log's buffer, so it reaches the file
+				// at once, before the next step.)
+				string again = Path.Combine(folder, "again.txd");
 				Log log = new Log(folder, "again");
 				log.ChangeState(true, true, false);
-				log.WriteTxData(Encoding.ASCII.GetBytes("a"), 0, 1);
-				log.WriteRxData(Encoding.ASCII.GetBytes("r"), 0, 1, true);
+				log.WriteTxData(Encoding.ASCII.GetBytes("first line\r\n"), 0, 12);
+				log.WriteRxData(Encoding.ASCII.GetBytes("reply line\r\n"), 0, 12, true);
+				Ui.WaitFor(() => new FileInfo(again).Length == 12, "the first write");
 				log.ChangeState(LogAction.Close, LogAction.KeepState, LogAction.KeepState);
 				log.ChangeState(LogAction.Open, LogAction.KeepState, LogAction.KeepState);
-				log.WriteTxData(Encoding.ASCII.GetBytes("b"), 0, 1);
-				System.Threading.Thread.Sleep(200);
+				log.WriteTxData(Encoding.ASCII.GetBytes("next line\r\n"), 0, 11);
+				Ui.WaitFor(() => new FileInfo(again).Length == 23, "the second write");
 				log.CloseAll();
-				Assert.Equal("ab", File.ReadAllText(Path.Combine(folder, "again.txd")));
+				Assert.Equal("first line\r\nnext line\r\n", File.ReadAllText(again));
 			}
 			finally
 			{
