@@ -1546,17 +1546,17 @@ namespace TunaTerm
         /// </summary>
         private void SendData()
         {
-            bool flag = true;
+            bool converted = true;
             if (this.RadioButton_TextExpression.Checked)
             {
                 this.TextModeUpdate(false, this.m_CurrentSelectedIndex);
             }
             else
             {
-                flag = this.BinaryModeUpdate(false, this.m_CurrentSelectedIndex);
+                converted = this.BinaryModeUpdate(false, this.m_CurrentSelectedIndex);
             }
             // Nothing is sent for an empty phrase or for hex text that failed to parse.
-            if (flag && (this.m_DataBytes[this.m_CurrentSelectedIndex].Count > 0))
+            if (converted && (this.m_DataBytes[this.m_CurrentSelectedIndex].Count > 0))
             {
                 Global.FixedPhrasesData[this.m_CurrentSelectedIndex] = this.m_DataBytes[this.m_CurrentSelectedIndex].ToArray();
                 for (int i = 0; i < Global.MaxConnection; i++)

@@ -332,7 +332,7 @@ namespace TunaTerm
 			UpdateClientBar();
 			
 			// Check if the child windows should close or not
-			bool foreClose = false;
+			bool forceClose = false;
 			bool noClientInformation = false;
 			
 
@@ -344,7 +344,7 @@ namespace TunaTerm
 						m_DisconnectByClosingWindow = false;
 						Global.ConnectionTypeList[index] = ConnectionType.Void;
 						Global.ServerTypeList[index] = ServerConnectionType.Void;
-						foreClose = true;
+						forceClose = true;
 					}
 					else {
 						DialogResult res = ShowMessageBox(
@@ -355,7 +355,7 @@ namespace TunaTerm
 						Global.ConnectionTypeList[index] = ConnectionType.Void;
 						Global.ServerTypeList[index] = ServerConnectionType.Void;
 						if (res == DialogResult.Yes)
-							foreClose = true;
+							forceClose = true;
 					}
 					break;
 				case DisconnectedReason.Remote:
@@ -385,7 +385,7 @@ namespace TunaTerm
 						if (res == DialogResult.Yes || res == DialogResult.Cancel) {
 							((ServerConnection)Global.Connection[index]).StopListening();
 							if (res == DialogResult.Yes)
-								foreClose = true;
+								forceClose = true;
 						}
 						else {
 							// Do not close connection and data windows
@@ -420,7 +420,7 @@ namespace TunaTerm
 						if (res == DialogResult.Yes || res == DialogResult.Cancel) {
 							((ServerConnection)Global.Connection[index]).StopListening();
 							if (res == DialogResult.Yes)
-								foreClose = true;
+								forceClose = true;
 						}
 						else {
 							// Do not close connection and data windows
@@ -446,7 +446,7 @@ namespace TunaTerm
 					Global.ConnectionTypeList[index] = ConnectionType.Void;
 					Global.ServerTypeList[index] = ServerConnectionType.Void;
 					if (r == DialogResult.Yes)
-						foreClose = true;
+						forceClose = true;
 					break;
 			}
 			
@@ -464,7 +464,7 @@ namespace TunaTerm
 					}
 				}
 
-				if (foreClose) {
+				if (forceClose) {
 					for (int i = 0; i < ChildWindow.WindowNum; i++) {
 						if (Global.IsWindowShown[index, i] == WindowStatus.NowDisplayed)
 							m_ChildWindow[index, i].Close();
@@ -505,7 +505,7 @@ namespace TunaTerm
 			Global.ClientTypeList[index] = ClientConnectionType.Void;
 			
 			// Check if the child windows should close or not
-			bool foreClose = true;
+			bool forceClose = true;
 			
 			switch (reason) {
 				case DisconnectedReason.ServerNotReady:
@@ -521,29 +521,29 @@ namespace TunaTerm
 				case DisconnectedReason.User:
 					if (m_DisconnectByClosingWindow) {
 						m_DisconnectByClosingWindow = false;
-						foreClose = true;
+						forceClose = true;
 					}
 					else {
 						DialogResult res = ShowMessageBox(string.Format(Global.SelectText("接続[{0}]\n接続を終了します。\nウィンドウを消去しますか？", "Connection[{0}]\nConnection will be shut down.\nDo you want to close data windows?"), (index + 1)),
 						                                  "Question", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 						if (res == DialogResult.No)
-							foreClose = false;
+							forceClose = false;
 					}
 					break;
 				case DisconnectedReason.Remote:
-					DialogResult re = ShowMessageBox(string.Format(Global.SelectText("接続[{0}]\nサーバーから切断されました。接続を終了します。\nウィンドウを消去しますか？", "Connection[{0}]\nDisconnected from the server.\nDo you want to close data windows?"), (index + 1)),
+					DialogResult resRemote = ShowMessageBox(string.Format(Global.SelectText("接続[{0}]\nサーバーから切断されました。接続を終了します。\nウィンドウを消去しますか？", "Connection[{0}]\nDisconnected from the server.\nDo you want to close data windows?"), (index + 1)),
 					                                 "Question", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-					if (re == DialogResult.No)
-						foreClose = false;
+					if (resRemote == DialogResult.No)
+						forceClose = false;
 					break;
 				case DisconnectedReason.Unreachable:
 					DialogResult rea = ShowMessageBox(Global.SelectText("サーバーにアクセスできません。接続を終了します。", "Cannot access the server. Connection will be shut down."), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 					break;
 				case DisconnectedReason.SocketError:
-					DialogResult rew = ShowMessageBox(string.Format(Global.SelectText("接続[{0}]\nソケットエラーが発生しました。ファイアウォールの設定やネットワークへの接続状況をご確認ください。接続を終了します。\nウィンドウを消去しますか？",
+					DialogResult resSocketError = ShowMessageBox(string.Format(Global.SelectText("接続[{0}]\nソケットエラーが発生しました。ファイアウォールの設定やネットワークへの接続状況をご確認ください。接続を終了します。\nウィンドウを消去しますか？",
 					                                                                   "Connection[{0}]\nSocket error occurred. Please confirm the firewall settings and the network status. The connection will be shut down.\nDo you want to close data windows?"), (index + 1)), "Question", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-					if (rew == DialogResult.No)
-						foreClose = false;
+					if (resSocketError == DialogResult.No)
+						forceClose = false;
 					break;
 				case DisconnectedReason.Unknown:
 					DialogResult rewer = ShowMessageBox(string.Format(Global.SelectText("接続[{0}]\n不明なエラーが発生しました。接続を終了します。", "Connection[{0}]\nUnknown error occurred. Connection will be shut down."), (index + 1)),
@@ -561,7 +561,7 @@ namespace TunaTerm
 				}
 			}
 
-			if (foreClose) {
+			if (forceClose) {
 				for (int i = 0; i < ChildWindow.WindowNum; i++) {
 					if (Global.IsWindowShown[index, i] == WindowStatus.NowDisplayed)
 						m_ChildWindow[index, i].Close();

@@ -266,9 +266,9 @@ namespace TunaTerm
 		/// </summary>
 		private void CascadeTransferExec(int index, byte[] data, int offset, int count)
 		{
-			byte[] data2 = new byte[count];
-			Array.Copy(data, offset, data2, 0, count);
-			CascadeTransferExec(index, data2);
+			byte[] payload = new byte[count];
+			Array.Copy(data, offset, payload, 0, count);
+			CascadeTransferExec(index, payload);
 		}
 
 		/// <summary>
@@ -490,17 +490,17 @@ namespace TunaTerm
 						if (Global.IsChatMode[index])
 						{
 							int nameLength = Global.CurrentEncoding.GetByteCount(clientName);
-							byte[] data2 = new byte[nameLength + 1 + 3 + 3];
-							data2[0] = 0xFD;
-							data2[1] = (byte)'C';
-							data2[2] = (byte)')';
-							data2[3] = clientColor.R;
-							data2[4] = clientColor.G;
-							data2[5] = clientColor.B;
-							data2[6] = (byte)nameLength;
-							Global.CurrentEncoding.GetBytes(clientName, 0, clientName.Length, data2, 7);
+							byte[] header = new byte[nameLength + 1 + 3 + 3];
+							header[0] = 0xFD;
+							header[1] = (byte)'C';
+							header[2] = (byte)')';
+							header[3] = clientColor.R;
+							header[4] = clientColor.G;
+							header[5] = clientColor.B;
+							header[6] = (byte)nameLength;
+							Global.CurrentEncoding.GetBytes(clientName, 0, clientName.Length, header, 7);
 
-							(Global.Connection[index] as ServerConnection).Send(data2, 0, data2.Length, client);
+							(Global.Connection[index] as ServerConnection).Send(header, 0, header.Length, client);
 							(Global.Connection[index] as ServerConnection).Send(data, 0, data.Length, client);
 						}
 

@@ -331,14 +331,14 @@ namespace TunaTerm {
                 Close();
                 return;
             }
-            object versionClone = soft.GetValue("Version");
+            object lastVersionValue = soft.GetValue("Version");
             soft.Close();
             Version lastLaunchedVersion = new Version("1.0.0.0");
             Version presentVersion = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version;
 
             try {
-                if (versionClone != null) {
-                    lastLaunchedVersion = new Version((string)versionClone);
+                if (lastVersionValue != null) {
+                    lastLaunchedVersion = new Version((string)lastVersionValue);
                 }
             }
             catch {
@@ -373,7 +373,7 @@ namespace TunaTerm {
                                     // The user's SilentMode is saved here and forced on while
                                     // links open. It is restored once the cascade settings have
                                     // been applied, or before a setup error is reported.
-                                    bool userAcceptance = Global.SilentMode;
+                                    bool userSilentMode = Global.SilentMode;
                                     Global.SilentMode = true;
                                     int errorConnectionIndex = -1;
                                     Thread thr = null;
@@ -429,7 +429,7 @@ namespace TunaTerm {
                                                 }
                                             }
                                         }
-                                        Global.SilentMode = userAcceptance;
+                                        Global.SilentMode = userSilentMode;
 
                                         InputStateChange();
 
@@ -448,7 +448,7 @@ namespace TunaTerm {
                                         }
                                     }
                                     else {
-                                        Global.SilentMode = userAcceptance;
+                                        Global.SilentMode = userSilentMode;
                                         // The index is shown 1-based, so connection index 0
                                         // appears as "Connection [1]".
                                         MainForm.ShowMessageBox(string.Format(Global.SelectText("接続[{0}] 設定中にエラーが発生しました。", "Error detected while setting up Connection [{0}]."), errorConnectionIndex + 1), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);

@@ -17,14 +17,14 @@ namespace TunaTerm
             // WaitOne with a zero timeout tests it without blocking.
             Mutex m = new Mutex(false, Application.ProductName);
             bool ret = m.WaitOne(0, false);
-			bool silline = false;
+			bool silentStart = false;
 			foreach (string a in args) {
 				if (a.ToLower().Trim() == "/s")
-					silline = true;
+					silentStart = true;
 			}
 			// This runs before the check below, so the error message uses the language selected by
 			// Global.
-			Global.Initialize(silline);
+			Global.Initialize(silentStart);
 			
             if (!ret)
             {

@@ -172,8 +172,8 @@ namespace TunaTerm
 		public override void Send(byte[] data, int offset, int count)
 		{
 			// Copies the range so the caller may reuse its buffer while the thread sends.
-			byte[] da = new byte[count];
-			Array.Copy(data, offset, da, 0, count);
+			byte[] copy = new byte[count];
+			Array.Copy(data, offset, copy, 0, count);
 			// Each call starts its own thread, which first waits for the thread of the call before
 			// it, so a typed line and its delimiter go out in the order they were sent.
 			Thread previous = m_SendThread;
@@ -184,15 +184,15 @@ namespace TunaTerm
 				// Close ended the port while chunks were still going out: the rest is dropped.
 				catch (InvalidOperationException) { }
 			});
-			m_SendThread.Start(da);
+			m_SendThread.Start(copy);
 		}
 
 		private void SendThread(object state)
 		{
-			byte[]		da = (byte[])state;
-			byte[]		pi;
-			int			pl = da.Length;
-			int			loop = pl / ChunkSize;
+			byte[]		data = (byte[])state;
+			byte[]		piece;
+			int			length = data.Length;
+			int			loop = length / ChunkSize;
 			// Pause after each chunk in milliseconds, e.g. 9600 bps gives 512000/9600 + 50 = 53 +
 			// 50 = 103 ms.
 			int			wait = 512000 / m_SerialParam.BaudRate + 50;
@@ -207,39 +207,39 @@ namespace TunaTerm
 			//--- Make loop transmission
 			for (int i= 0; i < loop; i++)
 			{
-				pi = new byte[ChunkSize];
-				Array.Copy(da, ChunkSize * i, pi, 0, ChunkSize);
+				piece = new byte[ChunkSize];
+				Array.Copy(data, ChunkSize * i, piece, 0, ChunkSize);
 				// Waits until the write buffer of 4096 bytes has room for a full chunk.
 				while (port.BytesToWrite > 4096 - 64)
 				{
 					Thread.Sleep(50);
 				}
-				port.Write(pi, 0, ChunkSize);
-				AddSentCount(pi.Length);
+				port.Write(piece, 0, ChunkSize);
+				AddSentCount(piece.Length);
 				if (DataTransmittedHandlers != null)
 				{
-					DataTransmittedHandlers(m_ConnectionIdentifier, pi);
+					DataTransmittedHandlers(m_ConnectionIdentifier, piece);
 				}
 				Thread.Sleep(wait);
 			}
 
 			//--- Remaining bytes
-			if ((pl % ChunkSize) > 0)
+			if ((length % ChunkSize) > 0)
 			{
-				// From here pl holds only the tail length, e.g. 150 bytes give two chunks and a
+				// From here length holds only the tail length, e.g. 150 bytes give two chunks and a
 				// 22-byte tail.
-				pl %= ChunkSize;
-				pi = new byte[pl];
-				Array.Copy(da, ChunkSize * loop, pi, 0, pl);
-				while (port.BytesToWrite > 4096 - pl)
+				length %= ChunkSize;
+				piece = new byte[length];
+				Array.Copy(data, ChunkSize * loop, piece, 0, length);
+				while (port.BytesToWrite > 4096 - length)
 				{
 					Thread.Sleep(50);
 				}
-				port.Write(pi, 0, pl);
-				AddSentCount(pi.Length);
+				port.Write(piece, 0, length);
+				AddSentCount(piece.Length);
 				if (DataTransmittedHandlers != null)
 				{
-					DataTransmittedHandlers(m_ConnectionIdentifier, pi);
+					DataTransmittedHandlers(m_ConnectionIdentifier, piece);
 				}
 			}
 		}

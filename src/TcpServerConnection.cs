@@ -222,10 +222,10 @@ namespace TunaTerm {
 				// closed and its slot freed, and the next accept below is armed all the same.
 				if(i == m_UserMaxClientNum) {
 					try {
-						string sendStr1 = String.Format("This is a TunaTerm TCP server on port {0}.\r\nSorry, we cannot accept your request because the number of clients is reached the allowed maximum value.\r\n", (m_TcpServerParam.LocalEndPoint as IPEndPoint).Port) ;
+						string sendStr = String.Format("This is a TunaTerm TCP server on port {0}.\r\nSorry, we cannot accept your request because the number of clients is reached the allowed maximum value.\r\n", (m_TcpServerParam.LocalEndPoint as IPEndPoint).Port) ;
 						NetworkStream netStream = tcpClient.GetStream() ;
-						byte[] sendBuf1 = ASCIIEncoding.ASCII.GetBytes(sendStr1);
-						netStream.Write(sendBuf1, 0, sendBuf1.Length);
+						byte[] sendBuf = ASCIIEncoding.ASCII.GetBytes(sendStr);
+						netStream.Write(sendBuf, 0, sendBuf.Length);
 						tcpClient.Client.Shutdown(SocketShutdown.Both);
 						tcpClient.Close() ;
 						netStream.Close() ;

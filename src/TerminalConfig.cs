@@ -409,9 +409,9 @@ namespace TunaTerm
                 {
                     // Both numbers are parsed before anything is written. If either text is not an
                     // integer, neither silent time changes and nothing is applied.
-                    int i = int.Parse(TextBox_NoSendTimeForAddingTag.Text);
+                    int txSilentTime = int.Parse(TextBox_NoSendTimeForAddingTag.Text);
                     tp.RxSilentTime = int.Parse(TextBox_NoReceiveTimeForAddingTag.Text);
-                    tp.TxSilentTime = i; // 値が正しいと判断できてから書き換える
+                    tp.TxSilentTime = txSilentTime; // 値が正しいと判断できてから書き換える
                 }
                 catch
                 {

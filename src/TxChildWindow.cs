@@ -160,7 +160,7 @@ namespace TunaTerm
             base.UpdateTitleBar();
             // The previous file-transfer flag is kept before both flags are reset, so leaving the
             // File source can be detected below.
-            bool UnderFileTransfer = this.m_UnderFileTransfer;
+            bool wasUnderFileTransfer = this.m_UnderFileTransfer;
             this.m_UnderFileTransfer = false;
             this.m_SystemTransfer = false;
             switch (Global.ConnInputSrc[this.m_ConnectionIndex])
@@ -194,7 +194,7 @@ namespace TunaTerm
             if (this.m_UnderFileTransfer == false)
             {
                 // ファイル転送終了後の時間タグ付加
-                if (UnderFileTransfer && Global.ConnectionTerminalProfile[this.m_ConnectionIndex].UseTxTimeTag)
+                if (wasUnderFileTransfer && Global.ConnectionTerminalProfile[this.m_ConnectionIndex].UseTxTimeTag)
                 {
                     if (this.m_AddTagAfterFileTransfer != false)
                     {
