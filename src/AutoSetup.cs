@@ -1257,7 +1257,7 @@ namespace TunaTerm
 				// 登録内容の反映
 				for ( int i = 0 ; i < Global.AutoSetupProfileStore.Count ; i ++ )
 				{
-					if ( ((AutoSetupProfile)Global.AutoSetupProfileStore[i]).ProfileName == m_Profile.ProfileName )
+					if ( Global.AutoSetupProfileStore[i].ProfileName == m_Profile.ProfileName )
 					{
 						Global.AutoSetupProfileStore[i] = m_Profile;
 						break;

@@ -120,7 +120,7 @@ namespace TunaTerm
 		{
 			if (this.InvokeRequired)
 			{
-				var op = this.Invoke((DeletePopupDelegate)
+				this.Invoke((DeletePopupDelegate)
 					delegate (object _state)
 					{
 						DeletePopup(_state);
@@ -135,7 +135,7 @@ namespace TunaTerm
 		{
 			if (this.InvokeRequired)
 			{
-				var op = this.Invoke((UpdateTitleBarDelegate)
+				this.Invoke((UpdateTitleBarDelegate)
 					delegate()
 					{
 						UpdateTitleBar();
@@ -152,7 +152,7 @@ namespace TunaTerm
 		{
 			if (this.InvokeRequired)
 			{
-				var op = this.Invoke((DisconnectedDelegate)
+				this.Invoke((DisconnectedDelegate)
 					delegate()
 					{
 						Disconnected();
@@ -269,7 +269,7 @@ namespace TunaTerm
 			if (Global.IsWindowShown[m_ConnectionIndex, (byte)m_Window] != WindowStatus.NowDisplayed) return;
 			if (RichTextBox_DataField.InvokeRequired)
 			{
-				var op = this.Invoke((AppendTextDelegate)
+				this.Invoke((AppendTextDelegate)
 					delegate (string _data, Color _textColor)
 					{
 						InternalAppendString(_data, _textColor);
@@ -324,7 +324,7 @@ namespace TunaTerm
 		{
 			if (RichTextBox_DataField.InvokeRequired)
 			{
-				var op = this.Invoke((ClearWindowDelegate)
+				this.Invoke((ClearWindowDelegate)
 					delegate()
 					{
 						ClearWindow();
@@ -367,7 +367,7 @@ namespace TunaTerm
 		{
 			if (RichTextBox_DataField.InvokeRequired)
 			{
-				var op = this.Invoke((SetReadOnlyDelegate)
+				this.Invoke((SetReadOnlyDelegate)
 					delegate (bool _set)
 					{
 						SetReadOnly(_set);
@@ -442,7 +442,7 @@ namespace TunaTerm
 			if (Global.IsWindowShown[m_ConnectionIndex, (byte)m_Window] != WindowStatus.NowDisplayed) return;
 			if (RichTextBox_DataField.InvokeRequired)
 			{
-				var op = this.Invoke((AppendRxTimeTagDelegate)
+				this.Invoke((AppendRxTimeTagDelegate)
 					delegate()
 					{
 						AppendRxTimeTag();
@@ -478,7 +478,7 @@ namespace TunaTerm
 			if (Global.IsWindowShown[m_ConnectionIndex, (byte)m_Window] != WindowStatus.NowDisplayed) return;
 			if (RichTextBox_DataField.InvokeRequired)
 			{
-				var op = this.Invoke((AppendChatTagDelegate)
+				this.Invoke((AppendChatTagDelegate)
 					delegate (Color _textColor, string _name)
 					{
 						AppendChatTag(_textColor, _name);
@@ -493,13 +493,10 @@ namespace TunaTerm
 				RichTextBox_DataField.AppendText("\r\n");
 			}
 
-			string temp;
-			temp = name + "> ";
-
 			// The tag colour also becomes the current window colour, so later InternalAppendString
 			// calls without a colour use it.
 			RichTextBox_DataField.SelectionColor = m_CurrentWindowColor = textColor;
-			RichTextBox_DataField.AppendText(temp);
+			RichTextBox_DataField.AppendText(name + "> ");
 
 			m_LfCounter = 0;
 		}

@@ -1654,8 +1654,7 @@ namespace TunaTerm
             m_AddHeader = false;
             m_MaxClient = 10;
 
-            int page = TabControl_Connection.SelectedIndex;
-			switch (page)
+			switch (TabControl_Connection.SelectedIndex)
 			{
 				// ここで各インスンスを生成してしまおう。
 				case 0:
@@ -1755,8 +1754,7 @@ namespace TunaTerm
 			// ストップビット
 			StopBits stopBits = StopBits.One;
             // Index 3 (None) and any unselected value fall through to the default StopBits.One.
-            int stopBitsindex = ComboBox_Serial_StopBit.SelectedIndex;
-            switch (stopBitsindex)
+            switch (ComboBox_Serial_StopBit.SelectedIndex)
             {
 				case 1:
 					stopBits = StopBits.OnePointFive;
@@ -1767,8 +1765,7 @@ namespace TunaTerm
 			} // ストップビット
 
 			Parity parity = Parity.None;
-            int parityIndex = ComboBox_Serial_Parity.SelectedIndex;
-            switch (parityIndex)
+            switch (ComboBox_Serial_Parity.SelectedIndex)
 			{
                 case 1:
 					parity = Parity.Even;
@@ -1858,8 +1855,7 @@ namespace TunaTerm
 		{
 			try
 			{
-                TcpServerParameters tcp = new TcpServerParameters(RadioButton_TcpServer_IPv6.Checked, (int)NumericUpDown_TcpServer_LocalPort.Value);
-                return tcp;
+                return new TcpServerParameters(RadioButton_TcpServer_IPv6.Checked, (int)NumericUpDown_TcpServer_LocalPort.Value);
 			}
             catch
             {

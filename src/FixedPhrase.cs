@@ -394,13 +394,13 @@ namespace TunaTerm
                 // BinaryModeUpdate has already switched back to binary mode.
                 if (this.BinaryModeUpdate(true))
                 {
-                    this.Label_Example.Text = Global.SelectText(("例：TunaTerm"), "Example: TunaTerm");
+                    this.Label_Example.Text = Global.SelectText("例：TunaTerm", "Example: TunaTerm");
                 }
             }
             else
             {
                 this.TextModeUpdate(true);
-                this.Label_Example.Text = Global.SelectText(("例：54 75 6E 61 54 65 72 6D"), "Example: 54 75 6E 61 54 65 72 6D");
+                this.Label_Example.Text = Global.SelectText("例：54 75 6E 61 54 65 72 6D", "Example: 54 75 6E 61 54 65 72 6D");
             }
         }
 
@@ -1649,7 +1649,7 @@ namespace TunaTerm
             {
                 if (this.IncludeControlCode(i))
                 {
-                    this.m_TextBoxTable[i].Text = Global.SelectText(("編集不可"), "Not Editable");
+                    this.m_TextBoxTable[i].Text = Global.SelectText("編集不可", "Not Editable");
                     this.m_TextBoxTable[i].ReadOnly = true;
                 }
                 else

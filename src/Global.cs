@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 
 using System.Security.Cryptography;
-using System.Windows.Forms;
 
 //==============================================
 // グローバル変数

@@ -537,7 +537,7 @@ namespace TunaTerm
 						forceClose = false;
 					break;
 				case DisconnectedReason.Unreachable:
-					DialogResult rea = ShowMessageBox(Global.SelectText("サーバーにアクセスできません。接続を終了します。", "Cannot access the server. Connection will be shut down."), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+					ShowMessageBox(Global.SelectText("サーバーにアクセスできません。接続を終了します。", "Cannot access the server. Connection will be shut down."), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 					break;
 				case DisconnectedReason.SocketError:
 					DialogResult resSocketError = ShowMessageBox(string.Format(Global.SelectText("接続[{0}]\nソケットエラーが発生しました。ファイアウォールの設定やネットワークへの接続状況をご確認ください。接続を終了します。\nウィンドウを消去しますか？",
@@ -546,7 +546,7 @@ namespace TunaTerm
 						forceClose = false;
 					break;
 				case DisconnectedReason.Unknown:
-					DialogResult rewer = ShowMessageBox(string.Format(Global.SelectText("接続[{0}]\n不明なエラーが発生しました。接続を終了します。", "Connection[{0}]\nUnknown error occurred. Connection will be shut down."), (index + 1)),
+					ShowMessageBox(string.Format(Global.SelectText("接続[{0}]\n不明なエラーが発生しました。接続を終了します。", "Connection[{0}]\nUnknown error occurred. Connection will be shut down."), (index + 1)),
 					                                    "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 					break;
 			}

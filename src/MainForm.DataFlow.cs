@@ -213,7 +213,7 @@ namespace TunaTerm
 				if (Global.IsChatMode[index] && data.Length > 1 + 3 + 3 &&
 					data[0] == 0xFD && data[1] == 'C' && data[2] == ')')
 				{
-					int nameLength = (int)data[6];
+					int nameLength = data[6];
 					// The name must fit inside the frame. If it does not, or its length is zero,
 					// the whole buffer is shown as plain data, header included. Example: with a
 					// 20-byte frame and a name length of 5, the payload is 20 - 5 - 7 = 8 bytes
@@ -875,7 +875,7 @@ namespace TunaTerm
 		private void ToolStripMenuItem_OpenLog_Click(object sender, EventArgs e)
 		{
 			LogConfig logConfig = new LogConfig();
-			DialogResult dr = logConfig.ShowDialog(this);
+			logConfig.ShowDialog(this);
 			LogStateChange();
 		}
 

@@ -90,7 +90,7 @@ namespace TunaTerm
 			for (int i = 0; i < 3; i++)
 				if (this.m_ChildWindow[Global.ActiveConnectionIndex, i] == this.ActiveMdiChild)
 				{
-					window_attribute = (WindowKind)(byte)i;
+					window_attribute = (WindowKind)i;
 					break;
 				}
 

@@ -346,7 +346,7 @@ namespace TunaTerm {
             }
             if (presentVersion > lastLaunchedVersion) {
                 Welcome dlg = new Welcome(true);
-                dlg.ShowDialog((IWin32Window)this);
+                dlg.ShowDialog(this);
             }
 
             UpdateLanguage();
@@ -355,7 +355,7 @@ namespace TunaTerm {
 
             if (Global.FirstLaunch) {
                 Password dlg = new Password();
-                dlg.ShowDialog((IWin32Window)this);
+                dlg.ShowDialog(this);
             }
 
             // Auto-setup runs only when licensed and when a profile name is selected. The break at
@@ -365,7 +365,7 @@ namespace TunaTerm {
                     if (autoProfile.ProfileName == Global.SelectedAutoSetupProfile) {
                         if (autoProfile.SetupApply != AutoSetupApply.Disabled) {
                             AutoSetupReady dlg = new AutoSetupReady();
-                            DialogResult ret = dlg.ShowDialog((IWin32Window)this);
+                            DialogResult ret = dlg.ShowDialog(this);
                             // Setup continues for every dialog result except Yes.
                             if (ret != DialogResult.Yes) {
                                 ConnectionProfile connProfile = Global.GetConnectionProfile(autoProfile.ConnProfile);

@@ -143,7 +143,7 @@ namespace TunaTerm {
 				newBuf[0] = 0xfd ;
 				newBuf[1] = (byte)'C' ;
 				newBuf[2] = (byte)')' ;
-				newBuf[3] = newBuf[4] = newBuf[5] = (byte)0 ;
+				newBuf[3] = newBuf[4] = newBuf[5] = 0 ;
 				newBuf[6] = (byte)nameLength ;
 				Global.CurrentEncoding.GetBytes(Global.ServerName[m_ConnectionIdentifier], 0, Global.ServerName[m_ConnectionIdentifier].Length, newBuf, 7) ;
 				Array.Copy(data, offset, newBuf, nameLength+7, count);
