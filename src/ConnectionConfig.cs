@@ -1629,8 +1629,8 @@ namespace TunaTerm
 
             // These arrays are created at the end of Load, so Button_Connect_Click relies on Load
             // having run before it. Each holds three flags indexed by WindowKind.
-            m_LogRequired = new bool[3];
-            m_DispWindow = new bool[3];
+            m_LogRequired = new bool[ChildWindow.WindowNum];
+            m_DispWindow = new bool[ChildWindow.WindowNum];
 		}
 
 		/// <summary>

@@ -56,10 +56,10 @@ namespace TunaTerm
 				// Each connection defaults to allowing 10 clients.
 				MaxClient[index] = 10;
 				// Three log flags per connection, all false, one for each window kind.
-				LogRequired[index] = new bool[3];
+				LogRequired[index] = new bool[ChildWindow.WindowNum];
 				TmProfiles[index] = null;
 				// This uses the same default window layout as Global.LastShowWindow.
-				DispWindow[index] = new bool[3] { true, true, false };
+				DispWindow[index] = new bool[ChildWindow.WindowNum] { true, true, false };
 			}
 		}
 

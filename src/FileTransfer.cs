@@ -115,7 +115,7 @@ namespace TunaTerm {
 			m_TransferTarget[7] = CheckBox_Connection8;
 			m_TransferTarget[8] = CheckBox_Connection9;
 			m_TransferTarget[9] = CheckBox_Connection10;
-			for (int i=0;i<10;i++) {
+			for (int i=0;i<Global.MaxConnection;i++) {
 				m_TransferTarget[i].CheckedChanged += new EventHandler(CheckBox_Connections_CheckedChanged);
 			}
 

@@ -203,8 +203,8 @@ namespace TunaTerm
         }
 
         /// <summary>
-        /// Maps a key character to its slot; lower and upper case give the same slot. '\n' is 10,
-        /// so 'c' gives 10 + 0x63 - 0x61 = 12. Any other character gives -1.
+        /// Maps a key character to its slot; lower and upper case give the same slot, so 'c' gives
+        /// 10 + 2 = 12. Any other character gives -1.
         /// </summary>
         private int Char2Index(char target)
         {
@@ -214,11 +214,11 @@ namespace TunaTerm
             }
             if ((target >= 'a') && (target <= 'z'))
             {
-                return (('\n' + target) - 0x61);
+                return (10 + (target - 'a'));
             }
             if ((target >= 'A') && (target <= 'Z'))
             {
-                return (('\n' + target) - 0x41);
+                return (10 + (target - 'A'));
             }
             return -1;
         }
@@ -314,7 +314,7 @@ namespace TunaTerm
             // Only plain key-down messages act as shortcuts. They are ignored while Alt is held or
             // while a phrase box has focus, so typing into a box or using Alt accelerators never
             // selects or sends a phrase.
-            if ((msg.Msg == 0x100) && (!this.m_IsAltActivated && !this.m_TextBoxFocused))
+            if ((msg.Msg == WM_KEYDOWN) && (!this.m_IsAltActivated && !this.m_TextBoxFocused))
             {
                 int index = -1;
                 // WParam holds the virtual-key code. Letters arrive as upper-case codes 0x41-0x5A
@@ -342,7 +342,7 @@ namespace TunaTerm
                     return true;
                 }
             }
-            else if (msg.Msg == 260)
+            else if (msg.Msg == WM_SYSKEYDOWN)
             {
                 this.m_IsAltActivated = true;
             }
@@ -362,7 +362,7 @@ namespace TunaTerm
         {
             // Clears the Alt flag set in ProcessCmdKey, so letter and digit keys act as shortcuts
             // again once Alt is released.
-            if (m.Msg == 0x105)
+            if (m.Msg == WM_SYSKEYUP)
             {
                 this.m_IsAltActivated = false;
             }

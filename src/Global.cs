@@ -505,7 +505,7 @@ namespace TunaTerm
 		/// <summary>
 		///  ウィンドウの開閉状態
 		/// </summary>
-		private static bool[] m_LastShowWindow = new bool[3] { true, true, false };
+		private static bool[] m_LastShowWindow = new bool[ChildWindow.WindowNum] { true, true, false };
 		public static bool[] LastShowWindow
 		{
 			get { return m_LastShowWindow; }
@@ -550,7 +550,7 @@ namespace TunaTerm
 		/// <summary>
 		/// 表示中のウインドウの状態
 		/// </summary>
-		private static WindowStatus[,] m_IsWindowShown = new WindowStatus[MaxConnection, 3];
+		private static WindowStatus[,] m_IsWindowShown = new WindowStatus[MaxConnection, ChildWindow.WindowNum];
 		public static WindowStatus[,] IsWindowShown
 		{
 			get { return m_IsWindowShown; }
@@ -563,7 +563,7 @@ namespace TunaTerm
 		public static int GetWindowNum(int index)
 		{
 			int retVal = 0;
-			for (int i = 0; i < 3; i++)
+			for (int i = 0; i < ChildWindow.WindowNum; i++)
 			{
 				if (m_IsWindowShown[index, i] == WindowStatus.NowDisplayed)
 				{
@@ -578,7 +578,7 @@ namespace TunaTerm
 			for (int index = 0; index < MaxConnection; index++)
 			{
 				retVals[index] = 0;
-				for (int i = 0; i < 3; i++)
+				for (int i = 0; i < ChildWindow.WindowNum; i++)
 				{
 					if (m_IsWindowShown[index, i] == WindowStatus.NowDisplayed)
 					{

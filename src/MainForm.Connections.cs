@@ -79,16 +79,16 @@ namespace TunaTerm
 						// a connection showing only windows 0 and 2 places window 2 in the second
 						// slot.
 						seq = 0;
-						if (Global.IsWindowShown[i, 0] == WindowStatus.NowDisplayed) {
-							m_ChildWindow[i, 0].Bounds = new Rectangle((seq * width), (row * height), width, height);
+						if (Global.IsWindowShown[i, ChildWindow.TxIndex] == WindowStatus.NowDisplayed) {
+							m_ChildWindow[i, ChildWindow.TxIndex].Bounds = new Rectangle((seq * width), (row * height), width, height);
 							seq++;
 						}
-						if (Global.IsWindowShown[i, 1] == WindowStatus.NowDisplayed) {
-							m_ChildWindow[i, 1].Bounds = new Rectangle((seq * width), (row * height), width, height);
+						if (Global.IsWindowShown[i, ChildWindow.RxAscIndex] == WindowStatus.NowDisplayed) {
+							m_ChildWindow[i, ChildWindow.RxAscIndex].Bounds = new Rectangle((seq * width), (row * height), width, height);
 							seq++;
 						}
-						if (Global.IsWindowShown[i, 2] == WindowStatus.NowDisplayed){
-							m_ChildWindow[i, 2].Bounds = new Rectangle((seq * width), (row * height), width, height);
+						if (Global.IsWindowShown[i, ChildWindow.RxBinIndex] == WindowStatus.NowDisplayed){
+							m_ChildWindow[i, ChildWindow.RxBinIndex].Bounds = new Rectangle((seq * width), (row * height), width, height);
 						}
 						
 						break;
@@ -102,16 +102,16 @@ namespace TunaTerm
 						width = (ClientSize.Width - ToolStrip_Icon.Width
 						         - this.DefaultMargin.Horizontal + 2) / wndcnt;
 						seq = 0;
-						if (Global.IsWindowShown[i, 0] == WindowStatus.NowDisplayed) {
-							m_ChildWindow[i, 0].Bounds = new Rectangle((row * width), (seq * height), width, height);
+						if (Global.IsWindowShown[i, ChildWindow.TxIndex] == WindowStatus.NowDisplayed) {
+							m_ChildWindow[i, ChildWindow.TxIndex].Bounds = new Rectangle((row * width), (seq * height), width, height);
 							seq++;
 						}
-						if (Global.IsWindowShown[i, 1] == WindowStatus.NowDisplayed) {
-							m_ChildWindow[i, 1].Bounds = new Rectangle((row * width), (seq * height), width, height);
+						if (Global.IsWindowShown[i, ChildWindow.RxAscIndex] == WindowStatus.NowDisplayed) {
+							m_ChildWindow[i, ChildWindow.RxAscIndex].Bounds = new Rectangle((row * width), (seq * height), width, height);
 							seq++;
 						}
-						if (Global.IsWindowShown[i, 2] == WindowStatus.NowDisplayed) {
-							m_ChildWindow[i, 2].Bounds = new Rectangle((row * width), (seq * height), width, height);
+						if (Global.IsWindowShown[i, ChildWindow.RxBinIndex] == WindowStatus.NowDisplayed) {
+							m_ChildWindow[i, ChildWindow.RxBinIndex].Bounds = new Rectangle((row * width), (seq * height), width, height);
 						}
 						break;
 				}
@@ -238,8 +238,8 @@ namespace TunaTerm
 				Global.ConnectionTerminalProfile[index] = TerminalProfile.GetDefaultProfile();
 			
 			Global.Connection[index].SetLogProperties(profile.LogFolders[index], profile.LogFileBase[index],
-			                                          profile.LogRequired[index][0], profile.LogRequired[index][1],
-			                                          profile.LogRequired[index][2]);
+			                                          profile.LogRequired[index][ChildWindow.TxIndex], profile.LogRequired[index][ChildWindow.RxAscIndex],
+			                                          profile.LogRequired[index][ChildWindow.RxBinIndex]);
 			
 			// Set paramters for the Server
 			if (Global.Connection[index] is ServerConnection) {
@@ -280,12 +280,12 @@ namespace TunaTerm
 			Global.WindowArrangeMode = form.WindowMode;
 			// Windows are only marked DisplayRequired here; they are created and shown once the
 			// connection reports it is connected or ready.
-			if (form.DispWindow[0])
-				Global.IsWindowShown[index, 0] = WindowStatus.DisplayRequired;
-			if (form.DispWindow[1])
-				Global.IsWindowShown[index, 1] = WindowStatus.DisplayRequired;
-			if (form.DispWindow[2])
-				Global.IsWindowShown[index, 2] = WindowStatus.DisplayRequired;
+			if (form.DispWindow[ChildWindow.TxIndex])
+				Global.IsWindowShown[index, ChildWindow.TxIndex] = WindowStatus.DisplayRequired;
+			if (form.DispWindow[ChildWindow.RxAscIndex])
+				Global.IsWindowShown[index, ChildWindow.RxAscIndex] = WindowStatus.DisplayRequired;
+			if (form.DispWindow[ChildWindow.RxBinIndex])
+				Global.IsWindowShown[index, ChildWindow.RxBinIndex] = WindowStatus.DisplayRequired;
 			
 			// The profile is a temporary one filled only at this index, reusing the same setup
 			// path as saved profiles.
@@ -459,8 +459,8 @@ namespace TunaTerm
 					if (Global.CascadedFrom[i] == index) {
 						Global.ConnInputSrc[i] = InputSource.Keyboard;
 						Global.CascadedFrom[i] = -1;
-						if (Global.IsWindowShown[i, 0] == WindowStatus.NowDisplayed)
-							m_ChildWindow[i, 0].SetReadOnly(false);
+						if (Global.IsWindowShown[i, ChildWindow.TxIndex] == WindowStatus.NowDisplayed)
+							m_ChildWindow[i, ChildWindow.TxIndex].SetReadOnly(false);
 					}
 				}
 
@@ -556,8 +556,8 @@ namespace TunaTerm
 				if (Global.CascadedFrom[i] == index) {
 					Global.ConnInputSrc[i] = InputSource.Keyboard;
 					Global.CascadedFrom[i] = -1;
-					if (Global.IsWindowShown[i, 0] == WindowStatus.NowDisplayed)
-						m_ChildWindow[i, 0].SetReadOnly(false);
+					if (Global.IsWindowShown[i, ChildWindow.TxIndex] == WindowStatus.NowDisplayed)
+						m_ChildWindow[i, ChildWindow.TxIndex].SetReadOnly(false);
 				}
 			}
 
@@ -605,9 +605,9 @@ namespace TunaTerm
 				return;
 			// The close check runs only when all three windows of the connection are closed;
 			// closing one of several windows keeps the connection.
-			if (Global.IsWindowShown[index, 0] != WindowStatus.NotDisplayed
-			    || Global.IsWindowShown[index, 1] != WindowStatus.NotDisplayed
-			    || Global.IsWindowShown[index, 2] != WindowStatus.NotDisplayed)
+			if (Global.IsWindowShown[index, ChildWindow.TxIndex] != WindowStatus.NotDisplayed
+			    || Global.IsWindowShown[index, ChildWindow.RxAscIndex] != WindowStatus.NotDisplayed
+			    || Global.IsWindowShown[index, ChildWindow.RxBinIndex] != WindowStatus.NotDisplayed)
 				return;
 			
 			if (Global.ConnectionTypeList[index] != ConnectionType.Void) {
@@ -667,9 +667,9 @@ namespace TunaTerm
 
 			// New window objects are created for every connection; only those marked
 			// DisplayRequired are shown.
-			m_ChildWindow[index, 0] = new TxChildWindow(index);
-			m_ChildWindow[index, 1] = new RxAscChildWindow(index);
-			m_ChildWindow[index, 2] = new RxBinChildWindow(index);
+			m_ChildWindow[index, ChildWindow.TxIndex] = new TxChildWindow(index);
+			m_ChildWindow[index, ChildWindow.RxAscIndex] = new RxAscChildWindow(index);
+			m_ChildWindow[index, ChildWindow.RxBinIndex] = new RxBinChildWindow(index);
 
 			for (int i = 0; i < ChildWindow.WindowNum; i++) {
 				if (Global.IsWindowShown[index, i] == WindowStatus.DisplayRequired) {

@@ -75,10 +75,10 @@ namespace TunaTerm
                         Global.ConnInputSrc[i] = InputSource.FixedPhrase;
                     }
 
-                    if ( ( Global.ConnInputSrc[i] == InputSource.FixedPhrase ) && ( Global.IsWindowShown[i, 0] == WindowStatus.NowDisplayed ) )
+                    if ( ( Global.ConnInputSrc[i] == InputSource.FixedPhrase ) && ( Global.IsWindowShown[i, ChildWindow.TxIndex] == WindowStatus.NowDisplayed ) )
                     {
-                        ( m_ChildWindow[i, 0] as TxChildWindow ).SendWaitingData();
-                        m_ChildWindow[i, 0].SetReadOnly( true );
+                        ( m_ChildWindow[i, ChildWindow.TxIndex] as TxChildWindow ).SendWaitingData();
+                        m_ChildWindow[i, ChildWindow.TxIndex].SetReadOnly( true );
                     }
                 }
 
@@ -97,9 +97,9 @@ namespace TunaTerm
                     if ( Global.ConnInputSrc[i] == InputSource.FixedPhrase )
                     {
                         Global.ConnInputSrc[i] = InputSource.Keyboard;
-                        if ( Global.IsWindowShown[i, 0] == WindowStatus.NowDisplayed )
+                        if ( Global.IsWindowShown[i, ChildWindow.TxIndex] == WindowStatus.NowDisplayed )
                         {
-                            m_ChildWindow[i, 0].SetReadOnly( false );
+                            m_ChildWindow[i, ChildWindow.TxIndex].SetReadOnly( false );
                         }
                     }
                 }

@@ -87,7 +87,7 @@ namespace TunaTerm
 			WindowKind window_attribute = WindowKind.Void;
 
 			//identify the kind of window
-			for (int i = 0; i < 3; i++)
+			for (int i = 0; i < ChildWindow.WindowNum; i++)
 				if (this.m_ChildWindow[Global.ActiveConnectionIndex, i] == this.ActiveMdiChild)
 				{
 					window_attribute = (WindowKind)i;
@@ -106,7 +106,7 @@ namespace TunaTerm
 			if (ret == DialogResult.Yes) switch (window_attribute)
 			{
 			case WindowKind.Tx :
-				((TxChildWindow)this.m_ChildWindow[Global.ActiveConnectionIndex, 0]).ClearWindow();
+				((TxChildWindow)this.m_ChildWindow[Global.ActiveConnectionIndex, ChildWindow.TxIndex]).ClearWindow();
 				break;
 
 			case WindowKind.RxAscii :
@@ -133,9 +133,9 @@ namespace TunaTerm
 			{
 				// Only windows marked NowDisplayed are cleared, since the other slots may hold
 				// closed forms.
-				if (Global.IsWindowShown[Global.ActiveConnectionIndex, 0] == WindowStatus.NowDisplayed) ((TxChildWindow)this.m_ChildWindow[Global.ActiveConnectionIndex, 0]).ClearWindow();
-				if (Global.IsWindowShown[Global.ActiveConnectionIndex, 1] == WindowStatus.NowDisplayed) this.m_ChildWindow[Global.ActiveConnectionIndex, 1].ClearWindow();
-				if (Global.IsWindowShown[Global.ActiveConnectionIndex, 2] == WindowStatus.NowDisplayed) this.m_ChildWindow[Global.ActiveConnectionIndex, 2].ClearWindow();
+				if (Global.IsWindowShown[Global.ActiveConnectionIndex, ChildWindow.TxIndex] == WindowStatus.NowDisplayed) ((TxChildWindow)this.m_ChildWindow[Global.ActiveConnectionIndex, ChildWindow.TxIndex]).ClearWindow();
+				if (Global.IsWindowShown[Global.ActiveConnectionIndex, ChildWindow.RxAscIndex] == WindowStatus.NowDisplayed) this.m_ChildWindow[Global.ActiveConnectionIndex, ChildWindow.RxAscIndex].ClearWindow();
+				if (Global.IsWindowShown[Global.ActiveConnectionIndex, ChildWindow.RxBinIndex] == WindowStatus.NowDisplayed) this.m_ChildWindow[Global.ActiveConnectionIndex, ChildWindow.RxBinIndex].ClearWindow();
 			}
 		}
 
@@ -149,9 +149,9 @@ namespace TunaTerm
 			{
 				for (int i = 0; i < Global.MaxConnection; i++)
 				{
-					if (Global.IsWindowShown[i, 0] == WindowStatus.NowDisplayed) ((TxChildWindow)this.m_ChildWindow[i, 0]).ClearWindow();
-					if (Global.IsWindowShown[i, 1] == WindowStatus.NowDisplayed) this.m_ChildWindow[i, 1].ClearWindow();
-					if (Global.IsWindowShown[i, 2] == WindowStatus.NowDisplayed) this.m_ChildWindow[i, 2].ClearWindow();
+					if (Global.IsWindowShown[i, ChildWindow.TxIndex] == WindowStatus.NowDisplayed) ((TxChildWindow)this.m_ChildWindow[i, ChildWindow.TxIndex]).ClearWindow();
+					if (Global.IsWindowShown[i, ChildWindow.RxAscIndex] == WindowStatus.NowDisplayed) this.m_ChildWindow[i, ChildWindow.RxAscIndex].ClearWindow();
+					if (Global.IsWindowShown[i, ChildWindow.RxBinIndex] == WindowStatus.NowDisplayed) this.m_ChildWindow[i, ChildWindow.RxBinIndex].ClearWindow();
 				}
 			}
 		}
@@ -174,46 +174,46 @@ namespace TunaTerm
 			if (Global.ActiveConnectionIndex >= 0)
 			{
 				this.ToolStripMenuItem_TxWindow.Checked
-				  = (Global.IsWindowShown[Global.ActiveConnectionIndex, 0] == WindowStatus.NowDisplayed);
+				  = (Global.IsWindowShown[Global.ActiveConnectionIndex, ChildWindow.TxIndex] == WindowStatus.NowDisplayed);
 				this.ToolStripMenuItem_RxAscWindow.Checked
-				  = (Global.IsWindowShown[Global.ActiveConnectionIndex, 1] == WindowStatus.NowDisplayed);
+				  = (Global.IsWindowShown[Global.ActiveConnectionIndex, ChildWindow.RxAscIndex] == WindowStatus.NowDisplayed);
 				this.ToolStripMenuItem_RxBinWindow.Checked
-				  = (Global.IsWindowShown[Global.ActiveConnectionIndex, 2] == WindowStatus.NowDisplayed);
+				  = (Global.IsWindowShown[Global.ActiveConnectionIndex, ChildWindow.RxBinIndex] == WindowStatus.NowDisplayed);
 			}
 		}
 
 		private void ToolStripMenuItem_TxWindow_Click(object sender, EventArgs e)
 		{
-			if (Global.IsWindowShown[Global.ActiveConnectionIndex, 0] == WindowStatus.NowDisplayed)
-				this.m_ChildWindow[Global.ActiveConnectionIndex, 0].Close();
+			if (Global.IsWindowShown[Global.ActiveConnectionIndex, ChildWindow.TxIndex] == WindowStatus.NowDisplayed)
+				this.m_ChildWindow[Global.ActiveConnectionIndex, ChildWindow.TxIndex].Close();
 			else
 			{
-				this.m_ChildWindow[Global.ActiveConnectionIndex, 0] = new TxChildWindow(Global.ActiveConnectionIndex);
-				this.ShowChildWindows(Global.ActiveConnectionIndex, 0);
+				this.m_ChildWindow[Global.ActiveConnectionIndex, ChildWindow.TxIndex] = new TxChildWindow(Global.ActiveConnectionIndex);
+				this.ShowChildWindows(Global.ActiveConnectionIndex, ChildWindow.TxIndex);
 			}
 			this.ArrangeWindow();
 		}
 
 		private void ToolStripMenuItem_RxAscWindow_Click(object sender, EventArgs e)
 		{
-			if (Global.IsWindowShown[Global.ActiveConnectionIndex, 1] == WindowStatus.NowDisplayed)
-				this.m_ChildWindow[Global.ActiveConnectionIndex, 1].Close();
+			if (Global.IsWindowShown[Global.ActiveConnectionIndex, ChildWindow.RxAscIndex] == WindowStatus.NowDisplayed)
+				this.m_ChildWindow[Global.ActiveConnectionIndex, ChildWindow.RxAscIndex].Close();
 			else
 			{
-				this.m_ChildWindow[Global.ActiveConnectionIndex, 1] = new RxAscChildWindow(Global.ActiveConnectionIndex);
-				this.ShowChildWindows(Global.ActiveConnectionIndex, 1);
+				this.m_ChildWindow[Global.ActiveConnectionIndex, ChildWindow.RxAscIndex] = new RxAscChildWindow(Global.ActiveConnectionIndex);
+				this.ShowChildWindows(Global.ActiveConnectionIndex, ChildWindow.RxAscIndex);
 			}
 			this.ArrangeWindow();
 		}
 
 		private void ToolStripMenuItem_RxBinWindow_Click(object sender, EventArgs e)
 		{
-			if (Global.IsWindowShown[Global.ActiveConnectionIndex, 2] == WindowStatus.NowDisplayed)
-				this.m_ChildWindow[Global.ActiveConnectionIndex, 2].Close();
+			if (Global.IsWindowShown[Global.ActiveConnectionIndex, ChildWindow.RxBinIndex] == WindowStatus.NowDisplayed)
+				this.m_ChildWindow[Global.ActiveConnectionIndex, ChildWindow.RxBinIndex].Close();
 			else
 			{
-				this.m_ChildWindow[Global.ActiveConnectionIndex, 2] = new RxBinChildWindow(Global.ActiveConnectionIndex);
-				this.ShowChildWindows(Global.ActiveConnectionIndex, 2);
+				this.m_ChildWindow[Global.ActiveConnectionIndex, ChildWindow.RxBinIndex] = new RxBinChildWindow(Global.ActiveConnectionIndex);
+				this.ShowChildWindows(Global.ActiveConnectionIndex, ChildWindow.RxBinIndex);
 			}
 			this.ArrangeWindow();
 		}
@@ -560,9 +560,9 @@ namespace TunaTerm
 						|| cpc.SelectedConnectionProfile.UdpParams[i] != null
 					)
 					{
-						Global.IsWindowShown[i, 0] =
-						Global.IsWindowShown[i, 1] =
-						Global.IsWindowShown[i, 2] = WindowStatus.DisplayRequired;
+						Global.IsWindowShown[i, ChildWindow.TxIndex] =
+						Global.IsWindowShown[i, ChildWindow.RxAscIndex] =
+						Global.IsWindowShown[i, ChildWindow.RxBinIndex] = WindowStatus.DisplayRequired;
 
 						SetupNewConnection(cpc.SelectedConnectionProfile, i);
 						this.Refresh();
@@ -586,8 +586,8 @@ namespace TunaTerm
 		{
 			if (Global.FixedPhrasesData[data_index] != null && Global.FixedPhrasesData[data_index].Length > 0)
 			{
-				if (Global.IsWindowShown[conn_index, 0] == WindowStatus.NowDisplayed)
-					((TxChildWindow)this.m_ChildWindow[conn_index, 0]).FixedPhrasesTransmission(Global.FixedPhrasesData[data_index]);
+				if (Global.IsWindowShown[conn_index, ChildWindow.TxIndex] == WindowStatus.NowDisplayed)
+					((TxChildWindow)this.m_ChildWindow[conn_index, ChildWindow.TxIndex]).FixedPhrasesTransmission(Global.FixedPhrasesData[data_index]);
 				else Global.Connection[conn_index].Send(Global.FixedPhrasesData[data_index], 0, Global.FixedPhrasesData[data_index].Length);
 			}
 		}
@@ -604,8 +604,8 @@ namespace TunaTerm
 				// phrase slot to the drop-down item position, so the first 10 items must stay in
 				// phrase order.
 				if (Global.FixedPhrasesData[i] != null && Global.FixedPhrasesData[i].Length > 0
-				&& Global.IsWindowShown[Global.ActiveConnectionIndex, 0] == WindowStatus.NowDisplayed)
-					((TxChildWindow)this.m_ChildWindow[Global.ActiveConnectionIndex, 0]).FixedPhrasesTransmission(Global.FixedPhrasesData[i]);
+				&& Global.IsWindowShown[Global.ActiveConnectionIndex, ChildWindow.TxIndex] == WindowStatus.NowDisplayed)
+					((TxChildWindow)this.m_ChildWindow[Global.ActiveConnectionIndex, ChildWindow.TxIndex]).FixedPhrasesTransmission(Global.FixedPhrasesData[i]);
 				// Returns once the sender is matched, even if nothing was sent, so no later item
 				// is tested.
 				return;
@@ -625,8 +625,8 @@ namespace TunaTerm
 
 		public void ExecFileTransfer(int index, string filename, byte[] data, FileTransferStatus status)
 		{
-			if (Global.IsWindowShown[index, 0] == WindowStatus.NowDisplayed)
-				((TxChildWindow)this.m_ChildWindow[index, 0]).FileTransfer(filename, data, status);
+			if (Global.IsWindowShown[index, ChildWindow.TxIndex] == WindowStatus.NowDisplayed)
+				((TxChildWindow)this.m_ChildWindow[index, ChildWindow.TxIndex]).FileTransfer(filename, data, status);
 			else Global.Connection[index].Send(data, 0, data.Length);
 			Global.LastFileTransferExec = DateTime.Now;
 		}
@@ -661,10 +661,10 @@ namespace TunaTerm
 			{
 				if (Global.ConnectionTypeList[i] != ConnectionType.Void && Global.ConnInputSrc[i] == InputSource.Keyboard)
 					Global.ConnInputSrc[i] = InputSource.File;
-				if (Global.ConnInputSrc[i] == InputSource.File && Global.IsWindowShown[i, 0] == WindowStatus.NowDisplayed)
+				if (Global.ConnInputSrc[i] == InputSource.File && Global.IsWindowShown[i, ChildWindow.TxIndex] == WindowStatus.NowDisplayed)
 				{
-					((TxChildWindow)this.m_ChildWindow[i, 0]).SendWaitingData();
-					this.m_ChildWindow[i, 0].SetReadOnly(true);
+					((TxChildWindow)this.m_ChildWindow[i, ChildWindow.TxIndex]).SendWaitingData();
+					this.m_ChildWindow[i, ChildWindow.TxIndex].SetReadOnly(true);
 				}
 			}
 			InputStateChange();
@@ -679,7 +679,7 @@ namespace TunaTerm
 			if (Global.ConnInputSrc[i] == InputSource.File)
 			{
 				Global.ConnInputSrc[i] = InputSource.Keyboard;
-				if (Global.IsWindowShown[i, 0] == WindowStatus.NowDisplayed) this.m_ChildWindow[i, 0].SetReadOnly(false);
+				if (Global.IsWindowShown[i, ChildWindow.TxIndex] == WindowStatus.NowDisplayed) this.m_ChildWindow[i, ChildWindow.TxIndex].SetReadOnly(false);
 			}
 			InputStateChange();
 		}
@@ -712,17 +712,17 @@ namespace TunaTerm
 					if (Global.Connection[i] != null && Global.CascadedFrom[i] >= 0 && Global.Connection[Global.CascadedFrom[i]] != null)
 					{
 						Global.ConnInputSrc[i] = InputSource.Cascade;
-						if (Global.IsWindowShown[i, 0] == WindowStatus.NowDisplayed)
+						if (Global.IsWindowShown[i, ChildWindow.TxIndex] == WindowStatus.NowDisplayed)
 						{
-							((TxChildWindow)this.m_ChildWindow[i, 0]).SendWaitingData();
-							this.m_ChildWindow[i, 0].SetReadOnly(true);
+							((TxChildWindow)this.m_ChildWindow[i, ChildWindow.TxIndex]).SendWaitingData();
+							this.m_ChildWindow[i, ChildWindow.TxIndex].SetReadOnly(true);
 						}
 					}
 					else
 					{
 						Global.ConnInputSrc[i] = InputSource.Keyboard;
-						if (Global.IsWindowShown[i, 0] == WindowStatus.NowDisplayed)
-							this.m_ChildWindow[i, 0].SetReadOnly(false);
+						if (Global.IsWindowShown[i, ChildWindow.TxIndex] == WindowStatus.NowDisplayed)
+							this.m_ChildWindow[i, ChildWindow.TxIndex].SetReadOnly(false);
 					}
 				}
 			cc.Close();
@@ -743,8 +743,8 @@ namespace TunaTerm
 			// Resetting CascadedFrom to -1 is what the cascade setup loop reads as "no source".
 			Global.CascadedFrom[Global.ActiveConnectionIndex] = -1;
 			Global.ConnInputSrc[Global.ActiveConnectionIndex] = InputSource.Keyboard;
-			if (Global.IsWindowShown[Global.ActiveConnectionIndex, 0] == WindowStatus.NowDisplayed)
-				this.m_ChildWindow[Global.ActiveConnectionIndex, 0].SetReadOnly(false);
+			if (Global.IsWindowShown[Global.ActiveConnectionIndex, ChildWindow.TxIndex] == WindowStatus.NowDisplayed)
+				this.m_ChildWindow[Global.ActiveConnectionIndex, ChildWindow.TxIndex].SetReadOnly(false);
 
 			InputStateChange();
 		}

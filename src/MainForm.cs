@@ -215,7 +215,7 @@ namespace TunaTerm {
             }
 
             // Create the window array
-            m_ChildWindow = new ChildWindow[Global.MaxConnection, 3];
+            m_ChildWindow = new ChildWindow[Global.MaxConnection, ChildWindow.WindowNum];
             m_Connection = new Connection[Global.MaxConnection];
 
             m_TxTagTimer = new System.Threading.Timer[Global.MaxConnection];
@@ -388,9 +388,9 @@ namespace TunaTerm {
                                             // The window flags must be set before
                                             // SetupNewConnection, which decides which windows to
                                             // create.
-                                            Global.IsWindowShown[connectionIndex, 0] = connProfile.DispWindow[connectionIndex][0] ? WindowStatus.DisplayRequired : WindowStatus.NotDisplayed;
-                                            Global.IsWindowShown[connectionIndex, 1] = connProfile.DispWindow[connectionIndex][1] ? WindowStatus.DisplayRequired : WindowStatus.NotDisplayed;
-                                            Global.IsWindowShown[connectionIndex, 2] = connProfile.DispWindow[connectionIndex][2] ? WindowStatus.DisplayRequired : WindowStatus.NotDisplayed;
+                                            Global.IsWindowShown[connectionIndex, ChildWindow.TxIndex] = connProfile.DispWindow[connectionIndex][ChildWindow.TxIndex] ? WindowStatus.DisplayRequired : WindowStatus.NotDisplayed;
+                                            Global.IsWindowShown[connectionIndex, ChildWindow.RxAscIndex] = connProfile.DispWindow[connectionIndex][ChildWindow.RxAscIndex] ? WindowStatus.DisplayRequired : WindowStatus.NotDisplayed;
+                                            Global.IsWindowShown[connectionIndex, ChildWindow.RxBinIndex] = connProfile.DispWindow[connectionIndex][ChildWindow.RxBinIndex] ? WindowStatus.DisplayRequired : WindowStatus.NotDisplayed;
 
                                             SetupNewConnection(connProfile, connectionIndex);
 
@@ -424,8 +424,8 @@ namespace TunaTerm {
                                                 // The first window of a cascaded connection becomes
                                                 // read-only, because its input now comes from the
                                                 // source connection.
-                                                if (Global.IsWindowShown[index, 0] == WindowStatus.NowDisplayed) {
-                                                    m_ChildWindow[index, 0].SetReadOnly(true);
+                                                if (Global.IsWindowShown[index, ChildWindow.TxIndex] == WindowStatus.NowDisplayed) {
+                                                    m_ChildWindow[index, ChildWindow.TxIndex].SetReadOnly(true);
                                                 }
                                             }
                                         }
@@ -595,7 +595,7 @@ namespace TunaTerm {
             // Only windows currently displayed have their title bars refreshed. Other array
             // entries may be null.
             for (int i = 0; i < Global.MaxConnection; i++) {
-                for (int j = 0; j < 3; j++) {
+                for (int j = 0; j < ChildWindow.WindowNum; j++) {
                     if (Global.IsWindowShown[i, j] == WindowStatus.NowDisplayed) {
                         m_ChildWindow[i, j].UpdateTitleBar();
                     }

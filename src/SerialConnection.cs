@@ -210,7 +210,7 @@ namespace TunaTerm
 				piece = new byte[ChunkSize];
 				Array.Copy(data, ChunkSize * i, piece, 0, ChunkSize);
 				// Waits until the write buffer of 4096 bytes has room for a full chunk.
-				while (port.BytesToWrite > 4096 - 64)
+				while (port.BytesToWrite > BufferLength - ChunkSize)
 				{
 					Thread.Sleep(50);
 				}
@@ -231,7 +231,7 @@ namespace TunaTerm
 				length %= ChunkSize;
 				piece = new byte[length];
 				Array.Copy(data, ChunkSize * loop, piece, 0, length);
-				while (port.BytesToWrite > 4096 - length)
+				while (port.BytesToWrite > BufferLength - length)
 				{
 					Thread.Sleep(50);
 				}

@@ -218,7 +218,7 @@ namespace TunaTerm
 					
 					// Three files per client, one for each entry of Log.Extension used here; a
 					// file that was never created is skipped.
-					for(int j=0; j<3; j++)
+					for(int j=0; j<Log.Extension.Length; j++)
 					{
 	                    //Move LogFile with Client info appended
 	                    string origfn = m_ClientLogHandlers[i].FullPath + Log.Extension[j];

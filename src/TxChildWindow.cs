@@ -718,7 +718,7 @@ namespace TunaTerm
             Global.Connection[this.m_ConnectionIndex].Send(data, 0, data.Length);
 
             // TX-ON表示されているときのみエコーバックする。
-            if (Global.IsWindowShown[this.m_ConnectionIndex, 0] == WindowStatus.NowDisplayed)
+            if (Global.IsWindowShown[this.m_ConnectionIndex, ChildWindow.TxIndex] == WindowStatus.NowDisplayed)
             {
                 this.m_WaitTransmit = true;
                 // Unsent typed text is removed first, so the colour echo directly follows sent
