@@ -1,9 +1,3 @@
-using System.Drawing.Imaging;
-using System.IO.Compression;
-using System.Net.Sockets;
-using System.Security.Cryptography.X509Certificates;
-using System.Windows.Forms;
-
 namespace TunaTerm
 {
 	public partial class MainForm : System.Windows.Forms.Form
