@@ -756,7 +756,7 @@ namespace TunaTerm
 		/// </summary>
 		private void Button_Next_Click(object sender, System.EventArgs e)
 		{
-			bool	goBackFlag = true;
+			bool	goNextFlag = true;
 
 			switch ( TabControl_Main.SelectedIndex )
 			{
@@ -767,7 +767,7 @@ namespace TunaTerm
 					TabControl_Main.SelectedIndex = 5;
 					Button_Back.Enabled = true;
 
-					goBackFlag = false;
+					goNextFlag = false;
 				}
 				break;
 			case 2:
@@ -782,7 +782,7 @@ namespace TunaTerm
 					Button_Back.Enabled = true;
 					TabControl_Main.SelectedIndex = 5;
 
-					goBackFlag = false;
+					goNextFlag = false;
 				}
 				break;
 			case 3:
@@ -791,7 +791,7 @@ namespace TunaTerm
 				m_Profile.ConnProfile = (string)ListBox_ConnectionProfile.SelectedItem;
 				break;
 			}
-			if ( goBackFlag )
+			if ( goNextFlag )
 			{
 				Button_Back.Enabled = true;
 				TabControl_Main.SelectedIndex ++;

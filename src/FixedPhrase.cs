@@ -319,7 +319,7 @@ namespace TunaTerm
                 int index = -1;
                 // WParam holds the virtual-key code. Letters arrive as upper-case codes 0x41-0x5A
                 // whatever the Shift state, so 'C' (0x43) maps to 10 + 2 = 12.
-                if (((int)msg.WParam >= 0x41) && ((int)msg.WParam <= 90))
+                if (((int)msg.WParam >= 0x41) && ((int)msg.WParam <= 0x5A))
                 {
                     index = 10 + (((int)msg.WParam) - 0x41);
                 }
